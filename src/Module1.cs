@@ -1,0 +1,1304 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+internal partial class Module1
+{
+	[SpecialName]
+	internal unsafe static ATL.CComVariant* CopyVariant(ATL.CComVariant* self, ATL.CComVariant* varSrc)
+	{
+		*(short*)self = 0;
+		// The destination's type field is set to 0 first, so VariantCopy finds an empty variant
+		// and does not try to release whatever bytes self held before.
+		int num = VariantCopy((tagVARIANT*)self, (tagVARIANT*)varSrc);
+		if (num < 0)
+		{
+			*(short*)self = 10;
+			*(int*)((nint)self + 8) = num;
+			blj(num);
+		}
+		return self;
+	}
+
+	/// <summary>
+	/// Unlike CopyVariant, self is not reset first, so it must already hold a valid variant for
+	/// VariantCopy to clear. The HRESULT is returned unchecked.
+	/// </summary>
+	internal unsafe static int InternalCopyVariant(ATL.CComVariant* self, tagVARIANT* pSrc)
+	{
+		return VariantCopy((tagVARIANT*)self, pSrc);
+	}
+
+	internal unsafe static void InternalCopyVariantChecked(ATL.CComVariant* self, tagVARIANT* pSrc)
+	{
+		int num = VariantCopy((tagVARIANT*)self, pSrc);
+		// Failure leaves self as type 10 carrying the HRESULT at offset 8, the same as in
+		// CopyVariant.
+		if (num < 0)
+		{
+			*(short*)self = 10;
+			*(int*)((nint)self + 8) = num;
+			blj(num);
+		}
+	}
+
+	[SpecialName]
+	internal unsafe static ATL.CHandle* MoveHandle(ATL.CHandle* self, ATL.CHandle* other)
+	{
+		// The source handle is read before the source is cleared, so moving an object onto itself
+		// keeps the handle. Afterwards only self owns it.
+		void* ptr = (void*)(*(int*)other);
+		*(int*)other = 0;
+		*(int*)self = (int)ptr;
+		return self;
+	}
+
+	/// <summary>
+	/// Overwrites the field without closing what it held, so self should be empty before this call.
+	/// </summary>
+	internal unsafe static void AttachHandle(ATL.CHandle* self, void* handle)
+	{
+		*(int*)self = (int)handle;
+	}
+
+	internal unsafe static void* DetachHandle(ATL.CHandle* self)
+	{
+		// Ownership passes to the caller, and self is left empty.
+		void* ptr = (void*)(*(int*)self);
+		*(int*)self = 0;
+		return ptr;
+	}
+
+	internal unsafe static ATL.CAtlReleaseManagedClassFactories* InitReleaseManagedClassFactories(ATL.CAtlReleaseManagedClassFactories* self)
+	{
+		return self;
+	}
+
+	internal unsafe static void RegisterModuleExit()
+	{
+		_atexit_m((delegate*<void>)(&bpj));
+	}
+
+	[SpecialName]
+	internal unsafe static ATL.CRegKey* MoveRegKey(ATL.CRegKey* self, ATL.CRegKey* key)
+	{
+		// All three fields are read before the source is zeroed, so a move onto itself loses
+		// nothing. Offset 0 holds the key, offset 4 a flag word and offset 8 the transaction
+		// manager.
+		uint value = (uint)(*(int*)((nint)key + 4));
+		ATL.CAtlTransactionManager* tm = (ATL.CAtlTransactionManager*)(*(int*)((nint)key + 8));
+		HKEY__* value2 = (HKEY__*)(*(int*)key);
+		*(int*)key = 0;
+		*(int*)((nint)key + 4) = 0;
+		*(int*)((nint)key + 8) = 0;
+		*(int*)self = (int)value2;
+		*(int*)((nint)self + 4) = (int)value;
+		*(int*)((nint)self + 8) = (int)tm;
+		return self;
+	}
+
+	internal unsafe static HKEY__* DetachRegKey(ATL.CRegKey* self)
+	{
+		// The caller now owns the returned key. The other two fields are cleared as well, so self
+		// is left fully empty.
+		HKEY__* result = (HKEY__*)(*(int*)self);
+		*(int*)self = 0;
+		*(int*)((nint)self + 4) = 0;
+		*(int*)((nint)self + 8) = 0;
+		return result;
+	}
+
+	/// <summary>
+	/// The previous key is not closed, and the fields at 4 and 8 are reset to 0 whatever they held.
+	/// </summary>
+	internal unsafe static void AttachRegKey(ATL.CRegKey* self, HKEY__* hKey)
+	{
+		*(int*)self = (int)hKey;
+		*(int*)((nint)self + 4) = 0;
+		*(int*)((nint)self + 8) = 0;
+	}
+
+	internal unsafe static int InitWinModule(ATL._ATL_WIN_MODULE70* pWinModule)
+	{
+		int result;
+		// A null pointer and a first field other than 44 both get the same negative HRESULT, and
+		// nothing is written in either case.
+		if (pWinModule == null)
+		{
+			result = -2147024809;
+		}
+		else
+		{
+			if (*(int*)pWinModule != 44)
+			{
+				return -2147024809;
+			}
+			*(int*)((nint)pWinModule + 28) = 0;
+			result = bnc((ATL.CComCriticalSection*)((nint)pWinModule + 4));
+		}
+		return result;
+	}
+
+	internal unsafe static void FreeDispIdName(ATL.CComTypeInfoHolder.stringdispid* self)
+	{
+		// The field is not cleared after the free, so calling this twice on one object frees the
+		// string twice.
+		SysFreeString(*(int*)self);
+	}
+
+	internal unsafe static CTalretecStringW* CopyString(CTalretecStringW* self, CTalretecStringW* src)
+	{
+		cvl(self, src);
+		return self;
+	}
+
+	internal static double hypot(double _X, double _Y)
+	{
+		double num = _X;
+		double num2 = _Y;
+		return _hypot(num, num2);
+	}
+
+	[SpecialName]
+	internal unsafe static std.exception_ptr* CopyExceptionPtr(std.exception_ptr* self, std.exception_ptr* _Rhs)
+	{
+		__ExceptionPtrCopy((void*)self, (void*)_Rhs);
+		return self;
+	}
+
+	internal unsafe static ushort* MoveWideChars(ushort* _First1, ushort* _First2, uint _Count)
+	{
+		ushort* result;
+		// A zero count returns the destination without calling memmove.
+		if (_Count == 0)
+		{
+			result = _First1;
+		}
+		else
+		{
+			// The count is in characters and memmove takes bytes, e.g. 5 chars give 10 bytes.
+			// memmove allows the ranges to overlap.
+			result = (ushort*)memmove((void*)_First1, (void*)_First2, _Count << 1);
+		}
+		return result;
+	}
+
+	internal unsafe static void AssignWideChar(ushort* _Left, ushort* _Right)
+	{
+		*_Left = *_Right;
+	}
+
+	/// <summary>
+	/// _First must not be null. The result is the number of bytes before the terminator, e.g. "abc"
+	/// gives 3.
+	/// </summary>
+	internal unsafe static uint AnsiLength(sbyte* _First)
+	{
+		uint result;
+		if (*(byte*)(_First + 0) == 0)
+		{
+			result = 0u;
+		}
+		else
+		{
+			sbyte* ptr = _First;
+			do
+			{
+				ptr++;
+			}
+			while (*(byte*)(ptr + 0) != 0);
+			result = (uint)(int)(ptr - _First);
+		}
+		return result;
+	}
+
+	internal unsafe static sbyte* MoveAnsiChars(sbyte* _First1, sbyte* _First2, uint _Count)
+	{
+		sbyte* result;
+		if (_Count == 0)
+		{
+			result = _First1;
+		}
+		else
+		{
+			// The count is in bytes, and overlapping ranges are allowed.
+			result = (sbyte*)memmove((void*)_First1, (void*)_First2, _Count);
+		}
+		return result;
+	}
+
+	internal unsafe static void AssignAnsiChar(sbyte* _Left, sbyte* _Right)
+	{
+		*_Left = *_Right;
+	}
+
+	internal unsafe static void AdoptContainer(std._Iterator_base12* self, std._Container_base12* _Parent)
+	{
+		// A null parent leaves self unchanged.
+		if (_Parent != null)
+		{
+			*(int*)self = *(int*)_Parent;
+		}
+	}
+
+	[SpecialName]
+	internal unsafe static std.kl* AssignKl(std.kl* self, std.kl* other)
+	{
+		return self;
+	}
+
+	internal unsafe static void DestroyLogicError(std.logic_error* self)
+	{
+		cwh((std.exception*)self);
+	}
+
+	internal unsafe static void DestroyInvalidArgument(std.invalid_argument* self)
+	{
+		cwh((std.exception*)self);
+	}
+
+	internal unsafe static void DestroyRuntimeError(std.runtime_error* self)
+	{
+		cwh((std.exception*)self);
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool CategoryEquals(std.error_category* self, std.error_category* _Right)
+	{
+		// Categories are equal only when they are the same object, by address.
+		return (byte)((self == _Right) ? 1 : 0) != 0;
+	}
+
+	internal unsafe static int ErrorCodeValue(std.error_code* self)
+	{
+		// An error_code holds its value at offset 0 and its category pointer at offset 4.
+		// error_condition uses the same layout.
+		return *(int*)self;
+	}
+
+	internal unsafe static std.error_category* ErrorCodeCategory(std.error_code* self)
+	{
+		return (std.error_category*)(*(int*)((nint)self + 4));
+	}
+
+	internal unsafe static std.error_condition* ConstructErrorCondition(std.error_condition* self, int _Val, std.error_category* _Cat)
+	{
+		*(int*)self = _Val;
+		*(int*)((nint)self + 4) = (int)_Cat;
+		return self;
+	}
+
+	internal unsafe static int ErrorConditionValue(std.error_condition* self)
+	{
+		return *(int*)self;
+	}
+
+	internal unsafe static std.error_category* ErrorConditionCategory(std.error_condition* self)
+	{
+		return (std.error_category*)(*(int*)((nint)self + 4));
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool ErrorConditionEquals(std.error_condition* self, std.error_condition* _Right)
+	{
+		int num;
+		// Both the category address and the value must match.
+		if ((byte)((*(int*)((nint)self + 4) == *(int*)((nint)_Right + 4)) ? 1 : 0) != 0 && *(int*)self == *(int*)_Right)
+		{
+			num = 1;
+		}
+		else
+		{
+			num = 0;
+		}
+		return (byte)num != 0;
+	}
+
+	internal unsafe static std.error_condition* DefaultErrorCondition(std.error_category* self, std.error_condition* result, int _Errval)
+	{
+		*(int*)result = _Errval;
+		*(int*)((nint)result + 4) = (int)self;
+		return result;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool CategoryEquivalent(std.error_category* self, std.error_code* _Code, int _Errval)
+	{
+		int num;
+		// True only if the code's category is this same object and its value equals _Errval.
+		if ((byte)(((nint)self == *(int*)((nint)_Code + 4)) ? 1 : 0) != 0 && *(int*)_Code == _Errval)
+		{
+			num = 1;
+		}
+		else
+		{
+			num = 0;
+		}
+		return (byte)num != 0;
+	}
+
+	internal unsafe static void DestroySystemErrorBase(std._System_error* self)
+	{
+		cwh((std.exception*)self);
+	}
+
+	internal unsafe static void DestroySystemError(std.system_error* self)
+	{
+		cwh((std.exception*)self);
+	}
+
+	internal unsafe static void DestroyIosFailure(std.ios_base.failure* self)
+	{
+		cwh((std.exception*)self);
+	}
+
+	[SpecialName]
+	internal unsafe static Talretec.Type.Uncopyable* AssignUncopyable(Talretec.Type.Uncopyable* self, Talretec.Type.Uncopyable* other)
+	{
+		return self;
+	}
+
+	internal unsafe static std._Ignore* InitIgnore(std._Ignore* self)
+	{
+		return self;
+	}
+
+	[SpecialName]
+	internal unsafe static std.kt* AssignKt(std.kt* self, std.kt* other)
+	{
+		return self;
+	}
+
+	[SpecialName]
+	internal unsafe static Talretec.Util.Transform2D* AssignTransform2D(Talretec.Util.Transform2D* self, Talretec.Util.Transform2D* other)
+	{
+		cvn((Talretec.Util.Matrix3*)self, (Talretec.Util.Matrix3*)other);
+		return self;
+	}
+
+	internal unsafe static void MarkInitialized()
+	{
+		// bkf runs before alr is set, so if bkf throws, alr stays false.
+		bkf();
+		alr = true;
+	}
+
+	[SpecialName]
+	internal unsafe static ATL.CFileTimeSpan* AssignFileTimeSpan(ATL.CFileTimeSpan* self, ATL.CFileTimeSpan* span)
+	{
+		*(long*)self = *(long*)span;
+		return self;
+	}
+
+	[SpecialName]
+	internal unsafe static TalretecUnicodeIterator* AssignUnicodeIterator(TalretecUnicodeIterator* self, TalretecUnicodeIterator* other)
+	{
+		*(int*)self = *(int*)other;
+		return self;
+	}
+
+	internal unsafe static ushort* PathBuffer(CTalretecPath* self)
+	{
+		return (ushort*)self;
+	}
+
+	[SpecialName]
+	internal unsafe static Gdiplus.SizeF* AssignSizeF(Gdiplus.SizeF* self, Gdiplus.SizeF* size)
+	{
+		*(float*)self = *(float*)size;
+		*(float*)((nint)self + 4) = *(float*)((nint)size + 4);
+		return self;
+	}
+
+	[SpecialName]
+	internal unsafe static Gdiplus.Size* AssignSize(Gdiplus.Size* self, Gdiplus.Size* size)
+	{
+		*(int*)self = *(int*)size;
+		*(int*)((nint)self + 4) = *(int*)((nint)size + 4);
+		return self;
+	}
+
+	[SpecialName]
+	internal unsafe static Gdiplus.PointF* AssignPointF(Gdiplus.PointF* self, Gdiplus.PointF* point)
+	{
+		*(float*)self = *(float*)point;
+		*(float*)((nint)self + 4) = *(float*)((nint)point + 4);
+		return self;
+	}
+
+	[SpecialName]
+	internal unsafe static Gdiplus.Point* AssignPoint(Gdiplus.Point* self, Gdiplus.Point* point)
+	{
+		*(int*)self = *(int*)point;
+		*(int*)((nint)self + 4) = *(int*)((nint)point + 4);
+		return self;
+	}
+
+	[SpecialName]
+	internal unsafe static Gdiplus.StringFormat* CopyStringFormat(Gdiplus.StringFormat* self, Gdiplus.StringFormat* source)
+	{
+		*(int*)self = 0;
+		*(int*)((nint)self + 4) = (int)GdipCloneStringFormat(*(int*)source, (Gdiplus.GpStringFormat**)self);
+		return self;
+	}
+
+	internal unsafe static void SetNativePath(Gdiplus.GraphicsPath* self, Gdiplus.GpPath* nativePath)
+	{
+		*(int*)self = (int)nativePath;
+	}
+
+	internal unsafe static Gdiplus.Status SetPathStatus(Gdiplus.GraphicsPath* self, Gdiplus.Status status)
+	{
+		Gdiplus.Status result;
+		// Only a non-zero status is recorded, so a later Ok (0) never overwrites an earlier error.
+		if (status != 0)
+		{
+			*(int*)((nint)self + 4) = (int)status;
+			result = status;
+		}
+		else
+		{
+			result = (Gdiplus.Status)0;
+		}
+		return result;
+	}
+
+	[SpecialName]
+	internal unsafe static p2t.Point* CopyPoint(p2t.Point* self, p2t.Point* other)
+	{
+		*(double*)self = *(double*)other;
+		*(double*)((nint)self + 8) = *(double*)((nint)other + 8);
+		// The two doubles are copied directly and the vector at offset 16 is copied by buv.
+		buv((std.sq*)((nint)self + 16), (std.sq*)((nint)other + 16));
+		return self;
+	}
+
+	internal unsafe static void DestroyJajunPara(TalretecOfficeUtil.JajunPara* self)
+	{
+	}
+
+	internal unsafe static TalretecOfficeUtil.Orthography.ForeignWordInfo* CopyForeignWordInfo(TalretecOfficeUtil.Orthography.ForeignWordInfo* self, TalretecOfficeUtil.Orthography.ForeignWordInfo* other)
+	{
+		// Four string fields, at offsets 0, 4, 8 and 12, are each copied through cvl.
+		cvl((CTalretecStringW*)self, (CTalretecStringW*)other);
+		cvl((CTalretecStringW*)((nint)self + 4), (CTalretecStringW*)((nint)other + 4));
+		cvl((CTalretecStringW*)((nint)self + 8), (CTalretecStringW*)((nint)other + 8));
+		cvl((CTalretecStringW*)((nint)self + 12), (CTalretecStringW*)((nint)other + 12));
+		return self;
+	}
+
+	internal unsafe static ATL.mv* InitWideArray(ATL.mv* self)
+	{
+		*(int*)self = 0;
+		*(int*)((nint)self + 4) = 0;
+		*(int*)((nint)self + 8) = 0;
+		return self;
+	}
+
+	internal unsafe static int WideArrayCount(ATL.mv* self)
+	{
+		return *(int*)((nint)self + 4);
+	}
+
+	internal unsafe static void ClearWideArray(ATL.mv* self)
+	{
+		uint num = (uint)(*(int*)self);
+		// The buffer is freed only when it is non-null. The count and the third field are reset
+		// either way, so calling this twice is harmless.
+		if (num != 0)
+		{
+			free(num);
+			*(int*)self = 0;
+		}
+		*(int*)((nint)self + 4) = 0;
+		*(int*)((nint)self + 8) = 0;
+	}
+
+	internal unsafe static ushort* WideArrayAt(ATL.mv* self, int nIndex)
+	{
+		// Valid indices are 0 to count-1, with the count at offset 4. Elements are 2 bytes wide,
+		// so index 3 is at base+6.
+		if (nIndex >= 0)
+		{
+			if (nIndex < *(int*)((nint)self + 4))
+			{
+				return (ushort*)(nIndex * 2 + *(int*)self);
+			}
+		}
+		// Raised with flag 1, which makes the exception non-continuable.
+		RaiseException(3221225612u, 1u, 0u, 0);
+		return null;
+	}
+
+	[SpecialName]
+	internal unsafe static std.ce* CopyAnsiString(std.ce* self, std.ce* _Right)
+	{
+		*(int*)((nint)self + 16) = 0;
+		*(int*)((nint)self + 20) = 0;
+		bvr(self, false, 0u);
+		btx(self, _Right, 0u, uint.MaxValue);
+		return self;
+	}
+
+	internal unsafe static std.ce* ConstructAnsiString(std.ce* self, sbyte* _Ptr)
+	{
+		*(int*)((nint)self + 16) = 0;
+		*(int*)((nint)self + 20) = 0;
+		bvr(self, false, 0u);
+		sbyte* ptr;
+		uint count;
+		// Same length scan as AnsiLength, e.g. "hi" gives count 2. An empty string passes 0.
+		if (*(byte*)(_Ptr + 0) == 0)
+		{
+			count = 0u;
+		}
+		else
+		{
+			ptr = _Ptr;
+			do
+			{
+				ptr++;
+			}
+			while (*(byte*)(ptr + 0) != 0);
+			count = (uint)(int)(ptr - _Ptr);
+		}
+		btx(self, _Ptr, count);
+		return self;
+	}
+
+	internal unsafe static void DestroyAnsiString(std.ce* self)
+	{
+		bvr(self, true, 0u);
+	}
+
+	internal unsafe static std.ce* AssignAnsiString(std.ce* self, sbyte* _Ptr)
+	{
+		sbyte* ptr;
+		uint count;
+		if (*(byte*)(_Ptr + 0) == 0)
+		{
+			count = 0u;
+		}
+		else
+		{
+			ptr = _Ptr;
+			do
+			{
+				ptr++;
+			}
+			while (*(byte*)(ptr + 0) != 0);
+			count = (uint)(int)(ptr - _Ptr);
+		}
+		// Returns btx's result unchanged.
+		return btx(self, _Ptr, count);
+	}
+
+	[SpecialName]
+	internal unsafe static std.cf* CopyWideString(std.cf* self, std.cf* _Right)
+	{
+		*(int*)((nint)self + 16) = 0;
+		*(int*)((nint)self + 20) = 0;
+		bvz(self, false, 0u);
+		bvx(self, _Right, 0u, uint.MaxValue);
+		return self;
+	}
+
+	internal unsafe static void DestroyWideString(std.cf* self)
+	{
+		bvz(self, true, 0u);
+	}
+
+	internal unsafe static void DeleteOwnedString(Talretec.Memory.sk* self)
+	{
+		CTalretecStringW* ptr = (CTalretecStringW*)(*(int*)self);
+		if (ptr != null)
+		{
+			cum(ptr);
+			delete((void*)ptr);
+		}
+	}
+
+	internal unsafe static void DestroySl(Talretec.Memory.sl* self)
+	{
+		bwi(self);
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool PropertyEquals(Talretec.Property.lv* self, Talretec.Property.Property* other)
+	{
+		// cvu is checked first, and if it fails the values are never compared. Otherwise cvq and
+		// then the property bags at offset 8 must both match.
+		if (!cvu((Talretec.Property.Property*)self, other))
+		{
+			return false;
+		}
+		byte num;
+		if (!cvq((Talretec.Property.Property*)self, other))
+		{
+			num = 0;
+		}
+		else
+		{
+			num = (byte)(cvx((Talretec.Property.PropertyBag*)((nint)self + 8), (Talretec.Property.PropertyBag*)((nint)other + 8)) ? 1 : 0);
+		}
+		return num != 0;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool PropertyLess(Talretec.Property.lv* self, Talretec.Property.Property* other)
+	{
+		// cvv settles the order when it returns 1 or -1. Any other result falls through to
+		// comparing the values.
+		int num = cvv((Talretec.Property.Property*)self, other);
+		if (num == 1)
+		{
+			return true;
+		}
+		if (num == -1)
+		{
+			return false;
+		}
+		return ValueLess(self, (Talretec.Property.lv*)other);
+	}
+
+	internal unsafe static void MergeProperty(Talretec.Property.lv* self, Talretec.Property.Property* other, [MarshalAs(UnmanagedType.U1)] bool forcedDefault)
+	{
+		// Merges only when cvu holds, and otherwise does nothing.
+		if (cvu((Talretec.Property.Property*)self, other))
+		{
+			bsy(self, (Talretec.Property.lv*)other, forcedDefault);
+		}
+	}
+
+	internal unsafe static Talretec.Property.PropertyBag* PropertyBagOf(Talretec.Property.lv* self)
+	{
+		return (Talretec.Property.PropertyBag*)((nint)self + 8);
+	}
+
+	internal unsafe static void DestroyLw(Talretec.Memory.lw* self)
+	{
+		bwk(self);
+	}
+
+	[SpecialName]
+	internal unsafe static std.ly* MoveItemTypePtr(std.ly* self, std.ly* _Right)
+	{
+		// The pointer is read before the source is cleared, so a move onto itself keeps it.
+		Talretec.Property.PropertyBagRestorer.ItemTypeImpl* value = (Talretec.Property.PropertyBagRestorer.ItemTypeImpl*)(*(int*)_Right);
+		*(int*)_Right = 0;
+		*(int*)self = (int)value;
+		return self;
+	}
+
+	internal unsafe static void DestroyEdgeVector(std.sq* self)
+	{
+		TidyEdgeVector(self);
+	}
+
+	[SpecialName]
+	internal unsafe static std.md* MoveColorEffectPtr(std.md* self, std.md* _Right)
+	{
+		Talretec.Shape.ColorEffect* value = (Talretec.Shape.ColorEffect*)(*(int*)_Right);
+		*(int*)_Right = 0;
+		*(int*)self = (int)value;
+		return self;
+	}
+
+	internal unsafe static void DeleteColorEffect(std.md* self)
+	{
+		// A null pointer is skipped. The field is not cleared afterwards.
+		Talretec.Shape.ColorEffect* ptr = (Talretec.Shape.ColorEffect*)(*(int*)self);
+		if (ptr != null)
+		{
+			cwd(ptr);
+			delete((void*)ptr);
+		}
+	}
+
+	internal unsafe static void DestroyMe(Talretec.Memory.me* self)
+	{
+		bwy(self);
+	}
+
+	internal unsafe static void DestroySw(Talretec.Memory.sw* self)
+	{
+		bxa(self);
+	}
+
+	internal unsafe static void DeletePen(std.ta* self)
+	{
+		Talretec.Shape.Pen* ptr = (Talretec.Shape.Pen*)(*(int*)self);
+		if (ptr != null)
+		{
+			cwc(ptr);
+			delete((void*)ptr);
+		}
+	}
+
+	internal unsafe static void DestroyMj(Talretec.Memory.mj* self)
+	{
+		bxb(self);
+	}
+
+	[SpecialName]
+	internal unsafe static std.mm* MoveMlPtr(std.mm* self, std.mm* _Right)
+	{
+		std.ml* value = (std.ml*)(*(int*)_Right);
+		*(int*)_Right = 0;
+		*(int*)self = (int)value;
+		return self;
+	}
+
+	internal unsafe static void* DestroyColorEffect(Talretec.Shape.ColorEffect* self, uint flags)
+	{
+		cwd(self);
+		// Bit 1 of flags decides whether the storage is freed as well. When it is clear, only cwd
+		// runs. The pointer is returned either way.
+		if ((flags & 1) != 0)
+		{
+			delete((void*)self);
+		}
+		return (void*)self;
+	}
+
+	internal unsafe static void* DestroyPen(Talretec.Shape.Pen* self, uint flags)
+	{
+		cwc(self);
+		if ((flags & 1) != 0)
+		{
+			delete((void*)self);
+		}
+		return (void*)self;
+	}
+
+	internal unsafe static uint AnsiStringSize(std.ce* self)
+	{
+		return (uint)(*(int*)((nint)self + 16));
+	}
+
+	internal unsafe static std.gg* InitAnsiAllocator(std.gg* self)
+	{
+		return self;
+	}
+
+	internal unsafe static std.gm* InitAnsiStringValue(std.gm* self, std.gg* allocator)
+	{
+		*(int*)((nint)self + 16) = 0;
+		*(int*)((nint)self + 20) = 0;
+		return self;
+	}
+
+	internal unsafe static std.gi* GetAnsiAllocator(std.gm* self, std.gi* result)
+	{
+		return result;
+	}
+
+	internal unsafe static std.gi* CopyAnsiAllocator(std.gi* self, std.gi* result)
+	{
+		return result;
+	}
+
+	internal unsafe static uint WideStringSize(std.cf* self)
+	{
+		return (uint)(*(int*)((nint)self + 16));
+	}
+
+	internal unsafe static std.fz* InitWideAllocator(std.fz* self)
+	{
+		return self;
+	}
+
+	internal unsafe static std.fy* InitWideStringValue(std.fy* self, std.fz* allocator)
+	{
+		*(int*)((nint)self + 16) = 0;
+		*(int*)((nint)self + 20) = 0;
+		return self;
+	}
+
+	internal unsafe static std.gc* GetWideAllocator(std.fy* self, std.gc* result)
+	{
+		return result;
+	}
+
+	internal unsafe static std.gc* CopyWideAllocator(std.gc* self, std.gc* result)
+	{
+		return result;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool ValueEquals(Talretec.Property.lv* self, Talretec.Property.lv* other)
+	{
+		return cvq((Talretec.Property.Property*)self, (Talretec.Property.Property*)other) && cvx((Talretec.Property.PropertyBag*)((nint)self + 8), (Talretec.Property.PropertyBag*)((nint)other + 8));
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool ValueLess(Talretec.Property.lv* self, Talretec.Property.lv* other)
+	{
+		int num;
+		int num2;
+		int num3;
+		// True when cvr(self, other) holds. When cvr holds in neither direction, the result is
+		// true only if cvy(self bag, other bag) holds.
+		if (cvr((Talretec.Property.Property*)self, (Talretec.Property.Property*)other))
+		{
+			num2 = 1;
+			num3 = num2;
+		}
+		else if (cvr((Talretec.Property.Property*)other, (Talretec.Property.Property*)self))
+		{
+			num = -1;
+			num3 = num;
+		}
+		else
+		{
+			Talretec.Property.lv* other2;
+			Talretec.Property.lv* left = (Talretec.Property.lv*)((nint)other + 8);
+			other2 = (Talretec.Property.lv*)((nint)self + 8);
+			if (cvy((Talretec.Property.PropertyBag*)other2, (Talretec.Property.PropertyBag*)left))
+			{
+				num = 1;
+				num3 = num;
+			}
+			else
+			{
+				cvy((Talretec.Property.PropertyBag*)left, (Talretec.Property.PropertyBag*)other2);
+				num2 = -1;
+				num3 = num2;
+			}
+		}
+		return num3 > 0;
+	}
+
+	internal unsafe static Talretec.Property.PropertyBagRestorer.ItemTypeImpl* ReleaseItemTypePtr(std.ly* self)
+	{
+		Talretec.Property.PropertyBagRestorer.ItemTypeImpl* result = (Talretec.Property.PropertyBagRestorer.ItemTypeImpl*)(*(int*)self);
+		*(int*)self = 0;
+		return result;
+	}
+
+	internal unsafe static std.au* EdgeVectorBegin(std.sq* self, std.au* result)
+	{
+		*(int*)result = *(int*)self;
+		return result;
+	}
+
+	internal unsafe static std.au* EdgeVectorEnd(std.sq* self, std.au* result)
+	{
+		*(int*)result = *(int*)((nint)self + 4);
+		return result;
+	}
+
+	internal unsafe static uint EdgeVectorSize(std.sq* self)
+	{
+		// The byte span is divided by the 4-byte pointer size, e.g. 12 bytes give 3 edges.
+		return (uint)(*(int*)((nint)self + 4) - *(int*)self >> 2);
+	}
+
+	internal unsafe static void TidyEdgeVector(std.sq* self)
+	{
+		// Does nothing on an empty vector. All three pointers are reset, so a repeated call has no
+		// effect.
+		if (*(int*)self != 0)
+		{
+			ctg((std._Container_base0*)self);
+			delete((void*)(*(int*)self));
+			*(int*)self = 0;
+			*(int*)((nint)self + 4) = 0;
+			*(int*)((nint)self + 8) = 0;
+		}
+	}
+
+	internal unsafe static std.tp* InitEdgeAllocator(std.tp* self)
+	{
+		return self;
+	}
+
+	internal unsafe static std.tq* InitEdgeVectorValue(std.tq* self, std.tp* allocator)
+	{
+		*(int*)self = 0;
+		*(int*)((nint)self + 4) = 0;
+		*(int*)((nint)self + 8) = 0;
+		return self;
+	}
+
+	internal unsafe static std.tr* GetEdgeAllocator(std.tq* self, std.tr* result)
+	{
+		return result;
+	}
+
+	internal unsafe static std.tr* CopyEdgeAllocator(std.tr* self, std.tr* result)
+	{
+		return result;
+	}
+
+	internal unsafe static Talretec.Shape.ColorEffect* ReleaseColorEffectPtr(std.md* self)
+	{
+		Talretec.Shape.ColorEffect* result = (Talretec.Shape.ColorEffect*)(*(int*)self);
+		*(int*)self = 0;
+		return result;
+	}
+
+	internal unsafe static std.ml* ReleaseMlPtr(std.mm* self)
+	{
+		std.ml* result = (std.ml*)(*(int*)self);
+		*(int*)self = 0;
+		return result;
+	}
+
+	internal unsafe static void DeleteOwnedStringPtr(std.to* self)
+	{
+		CTalretecStringW* ptr = (CTalretecStringW*)(*(int*)self);
+		if (ptr != null)
+		{
+			cum(ptr);
+			delete((void*)ptr);
+		}
+	}
+
+	internal unsafe static CTalretecStringW* ReleaseStringPtr(std.to* self)
+	{
+		CTalretecStringW* result = (CTalretecStringW*)(*(int*)self);
+		*(int*)self = 0;
+		return result;
+	}
+
+	internal unsafe static void* DestroyPropertyBagHolder(Talretec.Memory.sl.sm* self, uint flags)
+	{
+		DeletePropertyBagImpl(self);
+		if ((flags & 1) != 0)
+		{
+			delete((void*)self);
+		}
+		return (void*)self;
+	}
+
+	internal unsafe static void* DestroyMgHolder(Talretec.Memory.me.mg* self, uint flags)
+	{
+		bzw(self);
+		if ((flags & 1) != 0)
+		{
+			delete((void*)self);
+		}
+		return (void*)self;
+	}
+
+	internal unsafe static void* DestroyPenHolder(Talretec.Memory.sw.sy* self, uint flags)
+	{
+		DeleteOwnedPen(self);
+		if ((flags & 1) != 0)
+		{
+			delete((void*)self);
+		}
+		return (void*)self;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool AnsiStringInside(std.ce* self, sbyte* _Ptr)
+	{
+		if (_Ptr != null)
+		{
+			sbyte* ptr;
+			sbyte* ptr2;
+			uint num = (uint)(*(int*)((nint)self + 20));
+			// A capacity of 16 or more means the text lives in a heap buffer pointed to from
+			// offset 0. Below that it sits inside self.
+			if (16u <= num)
+			{
+				ptr = (sbyte*)(*(int*)self);
+			}
+			else
+			{
+				ptr = (sbyte*)self;
+			}
+			if ((nuint)_Ptr >= (nuint)ptr)
+			{
+				if (16u <= num)
+				{
+					ptr2 = (sbyte*)(*(int*)self);
+				}
+				else
+				{
+					ptr2 = (sbyte*)self;
+				}
+				// The range is half-open: with size 5, only data through data+4 count as inside. A
+				// null pointer gives false.
+				if ((nuint)(*(int*)((nint)self + 16) + (nint)ptr2) > (nuint)_Ptr)
+				{
+					return true;
+				}
+			}
+		}
+		return false;
+	}
+
+	internal unsafe static std.gi* ConstructAnsiAllocator(std.gi* self)
+	{
+		return self;
+	}
+
+	internal unsafe static std.gi* ConvertAnsiAllocator(std.gi* self, std.gg* _Right)
+	{
+		return self;
+	}
+
+	internal unsafe static void DeallocateAnsi(std.gi* self, sbyte* _Ptr, uint _Count)
+	{
+		delete((void*)_Ptr);
+	}
+
+	internal unsafe static std.gg* AssignAnsiAllocator(std.gg* self, std.gg* _Al)
+	{
+		return self;
+	}
+
+	internal unsafe static std.gl* InitAnsiStringValueBase(std.gl* self)
+	{
+		*(int*)((nint)self + 16) = 0;
+		*(int*)((nint)self + 20) = 0;
+		return self;
+	}
+
+	internal unsafe static void SetWideStringSize(std.cf* self, uint _Newsize)
+	{
+		*(int*)((nint)self + 16) = (int)_Newsize;
+		ushort* ptr;
+		// Wide strings keep their text inside self while the capacity is below 8 characters, and
+		// in a heap buffer from 8 up.
+		if (8u <= (uint)(*(int*)((nint)self + 20)))
+		{
+			ptr = (ushort*)(*(int*)self);
+		}
+		else
+		{
+			ptr = (ushort*)self;
+		}
+		*(short*)((int)(_Newsize * 2u) + (nint)ptr) = 0;
+	}
+
+	internal unsafe static std.gc* ConstructWideAllocator(std.gc* self)
+	{
+		return self;
+	}
+
+	internal unsafe static std.gc* ConvertWideAllocator(std.gc* self, std.fz* _Right)
+	{
+		return self;
+	}
+
+	internal unsafe static void DeallocateWide(std.gc* self, ushort* _Ptr, uint _Count)
+	{
+		delete((void*)_Ptr);
+	}
+
+	internal unsafe static std.fz* AssignWideAllocator(std.fz* self, std.fz* _Al)
+	{
+		return self;
+	}
+
+	internal unsafe static std.fx* InitWideStringValueBase(std.fx* self)
+	{
+		*(int*)((nint)self + 16) = 0;
+		*(int*)((nint)self + 20) = 0;
+		return self;
+	}
+
+	internal unsafe static CTalretecStringW* OwnedStringPtr(Talretec.Memory.sk* self)
+	{
+		return (CTalretecStringW*)(*(int*)self);
+	}
+
+	internal unsafe static uint EdgeVectorMaxSize(std.sq* self)
+	{
+		// 1073741823 is 2^30-1, the largest count whose byte size (count*4) still fits in 32 bits.
+		return 1073741823u;
+	}
+
+	internal unsafe static void DestroyEdgeRange(std.sq* self, p2t.Edge** _First, p2t.Edge** _Last)
+	{
+	}
+
+	internal unsafe static std.tr* ConstructEdgeAllocator(std.tr* self)
+	{
+		return self;
+	}
+
+	internal unsafe static std.tr* ConvertEdgeAllocator(std.tr* self, std.tp* _Right)
+	{
+		return self;
+	}
+
+	internal unsafe static p2t.Edge** AllocateEdges(std.tr* self, uint _Count)
+	{
+		void* ptr = null;
+		// A zero count returns null without allocating.
+		if (_Count != 0)
+		{
+			// Counts past the maximum would overflow count<<2, so they go to cvc before any
+			// allocation.
+			if (1073741823u < _Count)
+			{
+				cvc();
+				return null;
+			}
+			ptr = @new(_Count << 2);
+			if (ptr == null)
+			{
+				cvc();
+				return null;
+			}
+		}
+		return (p2t.Edge**)ptr;
+	}
+
+	internal unsafe static void DeallocateEdges(std.tr* self, p2t.Edge** _Ptr, uint _Count)
+	{
+		delete((void*)_Ptr);
+	}
+
+	internal unsafe static std.tp* AssignEdgeAllocator(std.tp* self, std.tp* _Al)
+	{
+		return self;
+	}
+
+	internal unsafe static std.ur* InitUrValue(std.ur* self)
+	{
+		*(int*)self = 0;
+		*(int*)((nint)self + 4) = 0;
+		*(int*)((nint)self + 8) = 0;
+		return self;
+	}
+
+	internal unsafe static std.bh* CollectionBegin(Talretec.Collection.su* self, std.bh* result)
+	{
+		*(int*)result = *(int*)self;
+		return result;
+	}
+
+	internal unsafe static std.uk* InitUkList(std.uk* self)
+	{
+		*(int*)self = 0;
+		*(int*)((nint)self + 4) = 0;
+		*(int*)self = (int)chc((std.vt*)self);
+		return self;
+	}
+
+	internal unsafe static Talretec.Memory.me.mf* InitMfList(Talretec.Memory.me.mf* self)
+	{
+		*(int*)self = 0;
+		*(int*)((nint)self + 4) = 0;
+		*(int*)self = (int)chj((std.wq*)self);
+		return self;
+	}
+
+	internal unsafe static std.az* MfBegin(Talretec.Memory.me.mf* self, std.az* result)
+	{
+		*(int*)result = *(int*)self;
+		return result;
+	}
+
+	internal unsafe static std.ba* SxBegin(Talretec.Memory.sw.sx* self, std.ba* result)
+	{
+		*(int*)result = *(int*)self;
+		return result;
+	}
+
+	internal unsafe static std.to* AttachStringPtr(std.to* self, CTalretecStringW* _Ptr)
+	{
+		*(int*)self = (int)_Ptr;
+		return self;
+	}
+
+	internal unsafe static void DeletePropertyBagImpl(Talretec.Memory.sl.sm* self)
+	{
+		Talretec.Property.PropertyBag.PropertyBagImpl* ptr = (Talretec.Property.PropertyBag.PropertyBagImpl*)(*(int*)self);
+		if (ptr != null)
+		{
+			cwb(ptr);
+			delete((void*)ptr);
+		}
+	}
+
+	internal unsafe static std.au* ConstructEdgeIterator(std.au* self, p2t.Edge** _Parg, std._Container_base0* _Pvector)
+	{
+		*(int*)self = (int)_Parg;
+		return self;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool PropertyBagEquals(Talretec.Property.PropertyBag* left, Talretec.Property.PropertyBag* right)
+	{
+		return cvx(left, right);
+	}
+
+	internal unsafe static std.vj* BhValue(std.bh* self)
+	{
+		// The element value sits 16 bytes into the node that the iterator points to.
+		return (std.vj*)(*(int*)self + 16);
+	}
+
+	internal unsafe static std.bh* BhNext(std.bh* self)
+	{
+		ccl((std.wf*)self);
+		return self;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool BhNotEquals(std.bh* self, std.bh* _Right)
+	{
+		// Iterators differ when they point to different nodes.
+		return (byte)((((*(int*)self == *(int*)_Right) ? 1 : 0) == 0) ? 1 : 0) != 0;
+	}
+
+	internal unsafe static void DestroyUx(Talretec.Memory.ux* self)
+	{
+		cco(self);
+	}
+
+	internal unsafe static Talretec.Memory.me* AzValue(std.az* self)
+	{
+		return (Talretec.Memory.me*)(*(int*)self + 16);
+	}
+
+	internal unsafe static std.az* AzNext(std.az* self)
+	{
+		ccr((std.wg*)self);
+		return self;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool AzNotEquals(std.az* self, std.az* _Right)
+	{
+		return (byte)((((*(int*)self == *(int*)_Right) ? 1 : 0) == 0) ? 1 : 0) != 0;
+	}
+
+	internal unsafe static Talretec.Memory.me.mf* UlList(ul* self)
+	{
+		return (Talretec.Memory.me.mf*)(*(int*)((nint)self + 4));
+	}
+
+	internal unsafe static void DeleteOwnedPen(Talretec.Memory.sw.sy* self)
+	{
+		// The pen is deleted only when the byte at offset 8 is non-zero, and a null pen is
+		// skipped.
+		if (*(byte*)((nint)self + 8) != 0)
+		{
+			Talretec.Shape.Pen* ptr = (Talretec.Shape.Pen*)(*(int*)self);
+			if (ptr != null)
+			{
+				cwc(ptr);
+				delete((void*)ptr);
+			}
+		}
+	}
+
+	internal unsafe static Talretec.Memory.sw* BaValue(std.ba* self)
+	{
+		return (Talretec.Memory.sw*)(*(int*)self + 16);
+	}
+
+	internal unsafe static std.ba* BaNext(std.ba* self)
+	{
+		ccu((std.wh*)self);
+		return self;
+	}
+}
