@@ -3,36 +3,6 @@ using System;
 
 internal partial class Module1
 {
-	internal unsafe static int VariantCopy(tagVARIANT* dst, tagVARIANT* src)
-	{
-		throw new NotImplementedException("OLE, GDI+, ATL and exception stand-ins");
-	}
-
-	internal unsafe static void SysFreeString(int bstr)
-	{
-		throw new NotImplementedException("OLE, GDI+, ATL and exception stand-ins");
-	}
-
-	internal unsafe static Gdiplus.Status GdipCloneStringFormat(int format, Gdiplus.GpStringFormat** clone)
-	{
-		throw new NotImplementedException("OLE, GDI+, ATL and exception stand-ins");
-	}
-
-	internal unsafe static void blj(int hr)
-	{
-		throw new NotImplementedException("OLE, GDI+, ATL and exception stand-ins");
-	}
-
-	internal unsafe static int bnc(ATL.CComCriticalSection* self)
-	{
-		throw new NotImplementedException("OLE, GDI+, ATL and exception stand-ins");
-	}
-
-	internal unsafe static void cwh(std.exception* self)
-	{
-		throw new NotImplementedException("OLE, GDI+, ATL and exception stand-ins");
-	}
-
 	internal unsafe static void bvr(std.ce* self, bool built, uint newsize)
 	{
 		throw new NotImplementedException("C++ library stand-ins");
