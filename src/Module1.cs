@@ -1170,7 +1170,7 @@ internal partial class Module1
 
 	internal unsafe static std.bh* CollectionBegin(Talretec.Collection.su* self, std.bh* result)
 	{
-		*(int*)result = *(int*)self;
+		*(int*)result = *(int*)(*(int*)self);
 		return result;
 	}
 
@@ -1192,13 +1192,13 @@ internal partial class Module1
 
 	internal unsafe static std.az* MfBegin(Talretec.Memory.me.mf* self, std.az* result)
 	{
-		*(int*)result = *(int*)self;
+		*(int*)result = *(int*)(*(int*)self);
 		return result;
 	}
 
 	internal unsafe static std.ba* SxBegin(Talretec.Memory.sw.sx* self, std.ba* result)
 	{
-		*(int*)result = *(int*)self;
+		*(int*)result = *(int*)(*(int*)self);
 		return result;
 	}
 
