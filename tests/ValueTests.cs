@@ -109,6 +109,13 @@ public unsafe class ValueTests
 		*(int*)iterator = 12;
 		Module1.AssignUnicodeIterator(iteratorCopy, iterator);
 		Assert.Equal(12, *(int*)iteratorCopy);
+		Talretec.Util.Transform2D* transform = New<Talretec.Util.Transform2D>(), transformCopy = New<Talretec.Util.Transform2D>();
+		for (int i = 0; i < 9; i++)
+		{
+			((double*)transform)[i] = i + 0.5;
+		}
+		Assert.True(Module1.AssignTransform2D(transformCopy, transform) == transformCopy);
+		Assert.Equal(Ints(transform, 18), Ints(transformCopy, 18));
 		CTalretecPath* path = New<CTalretecPath>();
 		Assert.True(Module1.PathBuffer(path) == path);
 		Assert.True(Module1.AssignKl((std.kl*)path, null) == path);
