@@ -1,5 +1,5 @@
-// The module's own classes that src/Module1.cs calls: CTalretecStringW, Matrix3, the shapes and the memory
-// handles.
+// The module's own classes that src/Module1.cs calls: CTalretecStringW, Matrix3, the shapes, the memory handles
+// and the properties.
 internal partial class Module1
 {
 	internal unsafe static void cvl(CTalretecStringW* self, CTalretecStringW* src)
@@ -120,5 +120,129 @@ internal partial class Module1
 	internal unsafe static void bzw(Talretec.Memory.me.mg* self)
 	{
 		delete((void*)(*(int*)self));
+	}
+
+	internal unsafe static bool cvu(Talretec.Property.Property* self, Talretec.Property.Property* other)
+	{
+		// A property is an id at 0 and a value at 4.
+		return *(int*)self == *(int*)other;
+	}
+
+	internal unsafe static int cvv(Talretec.Property.Property* self, Talretec.Property.Property* other)
+	{
+		// 1 when self's id is lower, -1 when it is higher.
+		int id = *(int*)self;
+		int otherId = *(int*)other;
+		return (id < otherId) ? 1 : ((id > otherId) ? (-1) : 0);
+	}
+
+	internal unsafe static bool cvq(Talretec.Property.Property* self, Talretec.Property.Property* other)
+	{
+		return *(int*)((nint)self + 4) == *(int*)((nint)other + 4);
+	}
+
+	internal unsafe static bool cvr(Talretec.Property.Property* self, Talretec.Property.Property* other)
+	{
+		return *(int*)((nint)self + 4) < *(int*)((nint)other + 4);
+	}
+
+	// A bag's items (lv, 12 bytes each, in increasing id) and their count: its holder points at the impl, which
+	// holds the array at 0 and the count at 4. A bag without a holder is empty.
+	internal unsafe static int BagItems(Talretec.Property.PropertyBag* bag, out int count)
+	{
+		int* impl = (*(int*)bag == 0) ? null : (int*)(*(int*)(*(int*)bag));
+		count = (impl == null) ? 0 : impl[1];
+		return (impl == null) ? 0 : impl[0];
+	}
+
+	internal unsafe static bool cvx(Talretec.Property.PropertyBag* left, Talretec.Property.PropertyBag* right)
+	{
+		int items = BagItems(left, out int count);
+		int others = BagItems(right, out int otherCount);
+		if (count != otherCount)
+		{
+			return false;
+		}
+		for (int i = 0; i < count; i++)
+		{
+			if (!PropertyEquals((Talretec.Property.lv*)(items + i * 12), (Talretec.Property.Property*)(others + i * 12)))
+			{
+				return false;
+			}
+		}
+		return true;
+	}
+
+	internal unsafe static bool cvy(Talretec.Property.PropertyBag* left, Talretec.Property.PropertyBag* right)
+	{
+		// Lexicographic, a proper prefix being less.
+		int items = BagItems(left, out int count);
+		int others = BagItems(right, out int otherCount);
+		for (int i = 0; i < count && i < otherCount; i++)
+		{
+			if (PropertyLess((Talretec.Property.lv*)(items + i * 12), (Talretec.Property.Property*)(others + i * 12)))
+			{
+				return true;
+			}
+			if (PropertyLess((Talretec.Property.lv*)(others + i * 12), (Talretec.Property.Property*)(items + i * 12)))
+			{
+				return false;
+			}
+		}
+		return count < otherCount;
+	}
+
+	internal unsafe static void bsy(Talretec.Property.lv* self, Talretec.Property.lv* other, bool forcedDefault)
+	{
+		if (forcedDefault)
+		{
+			*(int*)((nint)self + 4) = *(int*)((nint)other + 4);
+		}
+		// Self's bag gets a holder (one reference) and an empty impl when it had none.
+		int* holder = (int*)(*(int*)((nint)self + 8));
+		if (holder == null)
+		{
+			holder = (int*)@new(8u);
+			holder[0] = 0;
+			holder[1] = 1;
+			*(int*)((nint)self + 8) = (int)holder;
+		}
+		if (holder[0] == 0)
+		{
+			int* empty = (int*)@new(8u);
+			empty[0] = empty[1] = 0;
+			holder[0] = (int)empty;
+		}
+		int* impl = (int*)holder[0];
+		int others = BagItems(PropertyBagOf(other), out int otherCount);
+		for (int j = 0; j < otherCount; j++)
+		{
+			Talretec.Property.Property* item = (Talretec.Property.Property*)(others + j * 12);
+			int items = impl[0];
+			int count = impl[1];
+			int i = 0;
+			while (i < count && cvv((Talretec.Property.Property*)(items + i * 12), item) == 1)
+			{
+				i++;
+			}
+			if (i < count && cvu((Talretec.Property.Property*)(items + i * 12), item))
+			{
+				MergeProperty((Talretec.Property.lv*)(items + i * 12), item, forcedDefault);
+				continue;
+			}
+			// An item that self lacks goes in at its place and shares its bag.
+			int array = (int)@new((uint)(count + 1) * 12u);
+			memmove((void*)array, (void*)items, (uint)i * 12u);
+			memmove((void*)(array + i * 12), item, 12u);
+			memmove((void*)(array + i * 12 + 12), (void*)(items + i * 12), (uint)(count - i) * 12u);
+			int bag = *(int*)((nint)item + 8);
+			if (bag != 0)
+			{
+				(*(int*)(bag + 4))++;
+			}
+			delete((void*)items);
+			impl[0] = array;
+			impl[1] = count + 1;
+		}
 	}
 }
