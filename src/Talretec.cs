@@ -9,12 +9,12 @@ internal partial class Module1
 		ushort* copy = null;
 		if (text != null)
 		{
-			uint count = 1;
-			while (text[count - 1] != 0)
+			uint length = 0;
+			while (text[length] != 0)
 			{
-				count++;
+				length++;
 			}
-			copy = MoveWideChars((ushort*)@new(count * 2), text, count);
+			copy = MoveWideChars((ushort*)@new(length * 2 + 2), text, length + 1);
 		}
 		*(int*)self = (int)copy;
 	}

@@ -13,7 +13,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void cvc()
+	internal static void cvc()
 	{
 		// std::bad_alloc.
 		throw new OutOfMemoryException();
