@@ -15,7 +15,7 @@ internal partial class Module1
 		{
 			*(short*)self = 10;
 			*(int*)((nint)self + 8) = num;
-			blj(num);
+			AtlThrow(num);
 		}
 		return self;
 	}
@@ -38,7 +38,7 @@ internal partial class Module1
 		{
 			*(short*)self = 10;
 			*(int*)((nint)self + 8) = num;
-			blj(num);
+			AtlThrow(num);
 		}
 	}
 
@@ -134,7 +134,7 @@ internal partial class Module1
 				return -2147024809;
 			}
 			*(int*)((nint)pWinModule + 28) = 0;
-			result = bnc((ATL.CComCriticalSection*)((nint)pWinModule + 4));
+			result = InitCriticalSection((ATL.CComCriticalSection*)((nint)pWinModule + 4));
 		}
 		return result;
 	}
@@ -249,17 +249,17 @@ internal partial class Module1
 
 	internal unsafe static void DestroyLogicError(std.logic_error* self)
 	{
-		cwh((std.exception*)self);
+		DestroyException((std.exception*)self);
 	}
 
 	internal unsafe static void DestroyInvalidArgument(std.invalid_argument* self)
 	{
-		cwh((std.exception*)self);
+		DestroyException((std.exception*)self);
 	}
 
 	internal unsafe static void DestroyRuntimeError(std.runtime_error* self)
 	{
-		cwh((std.exception*)self);
+		DestroyException((std.exception*)self);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -339,17 +339,17 @@ internal partial class Module1
 
 	internal unsafe static void DestroySystemErrorBase(std._System_error* self)
 	{
-		cwh((std.exception*)self);
+		DestroyException((std.exception*)self);
 	}
 
 	internal unsafe static void DestroySystemError(std.system_error* self)
 	{
-		cwh((std.exception*)self);
+		DestroyException((std.exception*)self);
 	}
 
 	internal unsafe static void DestroyIosFailure(std.ios_base.failure* self)
 	{
-		cwh((std.exception*)self);
+		DestroyException((std.exception*)self);
 	}
 
 	[SpecialName]
@@ -468,8 +468,8 @@ internal partial class Module1
 	{
 		*(double*)self = *(double*)other;
 		*(double*)((nint)self + 8) = *(double*)((nint)other + 8);
-		// The two doubles are copied directly and the vector at offset 16 is copied by buv.
-		buv((std.sq*)((nint)self + 16), (std.sq*)((nint)other + 16));
+		// The two doubles are copied directly and the vector at offset 16 is copied by CopyEdgeVector.
+		CopyEdgeVector((std.sq*)((nint)self + 16), (std.sq*)((nint)other + 16));
 		return self;
 	}
 
@@ -535,8 +535,8 @@ internal partial class Module1
 	{
 		*(int*)((nint)self + 16) = 0;
 		*(int*)((nint)self + 20) = 0;
-		bvr(self, false, 0u);
-		btx(self, _Right, 0u, uint.MaxValue);
+		TidyAnsiString(self, false, 0u);
+		AssignAnsiString(self, _Right, 0u, uint.MaxValue);
 		return self;
 	}
 
@@ -544,7 +544,7 @@ internal partial class Module1
 	{
 		*(int*)((nint)self + 16) = 0;
 		*(int*)((nint)self + 20) = 0;
-		bvr(self, false, 0u);
+		TidyAnsiString(self, false, 0u);
 		sbyte* ptr;
 		uint count;
 		// Same length scan as AnsiLength, e.g. "hi" gives count 2. An empty string passes 0.
@@ -562,13 +562,13 @@ internal partial class Module1
 			while (*(byte*)(ptr + 0) != 0);
 			count = (uint)(int)(ptr - _Ptr);
 		}
-		btx(self, _Ptr, count);
+		AssignAnsiString(self, _Ptr, count);
 		return self;
 	}
 
 	internal unsafe static void DestroyAnsiString(std.ce* self)
 	{
-		bvr(self, true, 0u);
+		TidyAnsiString(self, true, 0u);
 	}
 
 	internal unsafe static std.ce* AssignAnsiString(std.ce* self, sbyte* _Ptr)
@@ -589,8 +589,8 @@ internal partial class Module1
 			while (*(byte*)(ptr + 0) != 0);
 			count = (uint)(int)(ptr - _Ptr);
 		}
-		// Returns btx's result unchanged.
-		return btx(self, _Ptr, count);
+		// Returns AssignAnsiString's result unchanged.
+		return AssignAnsiString(self, _Ptr, count);
 	}
 
 	[SpecialName]
@@ -598,14 +598,14 @@ internal partial class Module1
 	{
 		*(int*)((nint)self + 16) = 0;
 		*(int*)((nint)self + 20) = 0;
-		bvz(self, false, 0u);
-		bvx(self, _Right, 0u, uint.MaxValue);
+		TidyWideString(self, false, 0u);
+		AssignWideString(self, _Right, 0u, uint.MaxValue);
 		return self;
 	}
 
 	internal unsafe static void DestroyWideString(std.cf* self)
 	{
-		bvz(self, true, 0u);
+		TidyWideString(self, true, 0u);
 	}
 
 	internal unsafe static void DeleteOwnedString(Talretec.Memory.sk* self)
@@ -900,7 +900,7 @@ internal partial class Module1
 		// effect.
 		if (*(int*)self != 0)
 		{
-			ctg((std._Container_base0*)self);
+			OrphanIterators((std._Container_base0*)self);
 			delete((void*)(*(int*)self));
 			*(int*)self = 0;
 			*(int*)((nint)self + 4) = 0;
@@ -1133,17 +1133,17 @@ internal partial class Module1
 		// A zero count returns null without allocating.
 		if (_Count != 0)
 		{
-			// Counts past the maximum would overflow count<<2, so they go to cvc before any
+			// Counts past the maximum would overflow count<<2, so they go to ThrowBadAlloc before any
 			// allocation.
 			if (1073741823u < _Count)
 			{
-				cvc();
+				ThrowBadAlloc();
 				return null;
 			}
 			ptr = @new(_Count << 2);
 			if (ptr == null)
 			{
-				cvc();
+				ThrowBadAlloc();
 				return null;
 			}
 		}
@@ -1178,7 +1178,7 @@ internal partial class Module1
 	{
 		*(int*)self = 0;
 		*(int*)((nint)self + 4) = 0;
-		*(int*)self = (int)chc((std.vt*)self);
+		*(int*)self = (int)NewTreeHead((std.vt*)self);
 		return self;
 	}
 
@@ -1186,7 +1186,7 @@ internal partial class Module1
 	{
 		*(int*)self = 0;
 		*(int*)((nint)self + 4) = 0;
-		*(int*)self = (int)chj((std.wq*)self);
+		*(int*)self = (int)NewTreeHead((std.wq*)self);
 		return self;
 	}
 
@@ -1238,7 +1238,7 @@ internal partial class Module1
 
 	internal unsafe static std.bh* BhNext(std.bh* self)
 	{
-		ccl((std.wf*)self);
+		IncrementTreeIterator((std.wf*)self);
 		return self;
 	}
 
@@ -1261,7 +1261,7 @@ internal partial class Module1
 
 	internal unsafe static std.az* AzNext(std.az* self)
 	{
-		ccr((std.wg*)self);
+		IncrementTreeIterator((std.wg*)self);
 		return self;
 	}
 
@@ -1298,7 +1298,7 @@ internal partial class Module1
 
 	internal unsafe static std.ba* BaNext(std.ba* self)
 	{
-		ccu((std.wh*)self);
+		IncrementTreeIterator((std.wh*)self);
 		return self;
 	}
 }

@@ -1,14 +1,14 @@
-// Stand-in for ATL's AtlThrow (blj) and CComCriticalSection's Init (bnc).
+// Stand-in for ATL's AtlThrow and CComCriticalSection's Init (InitCriticalSection).
 using System.Runtime.InteropServices;
 
 internal partial class Module1
 {
-	internal static void blj(int hr)
+	internal static void AtlThrow(int hr)
 	{
 		throw new COMException(null, hr);
 	}
 
-	internal unsafe static int bnc(ATL.CComCriticalSection* self)
+	internal unsafe static int InitCriticalSection(ATL.CComCriticalSection* self)
 	{
 		// A fresh critical section: all zero but its LockCount at 4, which is -1.
 		new System.Span<byte>(self, 24).Clear();

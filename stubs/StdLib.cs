@@ -4,7 +4,7 @@ using System;
 
 internal partial class Module1
 {
-	internal unsafe static void cwh(std.exception* self)
+	internal unsafe static void DestroyException(std.exception* self)
 	{
 		// std::exception's destructor: the what-text at 0 is freed when the byte at 4 says the exception owns it.
 		if (*(byte*)((nint)self + 4) != 0)
@@ -13,13 +13,13 @@ internal partial class Module1
 		}
 	}
 
-	internal static void cvc()
+	internal static void ThrowBadAlloc()
 	{
 		// std::bad_alloc.
 		throw new OutOfMemoryException();
 	}
 
-	internal unsafe static void ctg(std._Container_base0* self)
+	internal unsafe static void OrphanIterators(std._Container_base0* self)
 	{
 		// Orphaning iterators: nothing to do without checked iterators.
 	}
@@ -30,7 +30,7 @@ internal partial class Module1
 		return 16u / charSize <= *(uint*)((nint)self + 20) ? (void*)(*(int*)self) : self;
 	}
 
-	internal unsafe static void bvr(std.ce* self, bool built, uint newsize)
+	internal unsafe static void TidyAnsiString(std.ce* self, bool built, uint newsize)
 	{
 		if (built && 16u <= *(uint*)((nint)self + 20))
 		{
@@ -43,7 +43,7 @@ internal partial class Module1
 		*(sbyte*)((nint)self + newsize) = 0;
 	}
 
-	internal unsafe static std.ce* btx(std.ce* self, std.ce* right, uint pos, uint count)
+	internal unsafe static std.ce* AssignAnsiString(std.ce* self, std.ce* right, uint pos, uint count)
 	{
 		uint size = AnsiStringSize(right);
 		if (size < pos)
@@ -53,12 +53,12 @@ internal partial class Module1
 		return AssignAnsiText(self, (sbyte*)StringText(right, 1u) + pos, Math.Min(count, size - pos));
 	}
 
-	internal unsafe static std.ce* btx(std.ce* self, sbyte* ptr, uint count)
+	internal unsafe static std.ce* AssignAnsiString(std.ce* self, sbyte* ptr, uint count)
 	{
 		// Text from self's own buffer is assigned as a part of self.
 		if (AnsiStringInside(self, ptr))
 		{
-			return btx(self, self, (uint)(ptr - (sbyte*)StringText(self, 1u)), count);
+			return AssignAnsiString(self, self, (uint)(ptr - (sbyte*)StringText(self, 1u)), count);
 		}
 		return AssignAnsiText(self, ptr, count);
 	}
@@ -69,7 +69,7 @@ internal partial class Module1
 		if (*(uint*)((nint)self + 20) < count)
 		{
 			sbyte* buffer = (sbyte*)@new(count + 1);
-			bvr(self, true, 0u);
+			TidyAnsiString(self, true, 0u);
 			*(int*)self = (int)buffer;
 			*(int*)((nint)self + 20) = (int)count;
 		}
@@ -80,7 +80,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static void bvz(std.cf* self, bool built, uint newsize)
+	internal unsafe static void TidyWideString(std.cf* self, bool built, uint newsize)
 	{
 		if (built && 8u <= *(uint*)((nint)self + 20))
 		{
@@ -92,7 +92,7 @@ internal partial class Module1
 		SetWideStringSize(self, newsize);
 	}
 
-	internal unsafe static std.cf* bvx(std.cf* self, std.cf* right, uint pos, uint count)
+	internal unsafe static std.cf* AssignWideString(std.cf* self, std.cf* right, uint pos, uint count)
 	{
 		uint size = WideStringSize(right);
 		if (size < pos)
@@ -103,7 +103,7 @@ internal partial class Module1
 		if (*(uint*)((nint)self + 20) < count)
 		{
 			ushort* buffer = (ushort*)@new(count * 2 + 2);
-			bvz(self, true, 0u);
+			TidyWideString(self, true, 0u);
 			*(int*)self = (int)buffer;
 			*(int*)((nint)self + 20) = (int)count;
 		}
@@ -112,7 +112,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static void buv(std.sq* self, std.sq* right)
+	internal unsafe static void CopyEdgeVector(std.sq* self, std.sq* right)
 	{
 		// A vector of 4-byte edge pointers: first at 0, last at 4, end at 8.
 		InitEdgeVectorValue((std.tq*)self, null);
@@ -129,7 +129,7 @@ internal partial class Module1
 	// A tree node: left 0, parent 4, right 8, colour byte 12 (1 black), is-head byte 13, value at 16. The head
 	// links to itself while the tree is empty; then its left is the leftmost node, parent the root, right the
 	// rightmost, and the leaves' children point at it.
-	internal unsafe static void* chc(std.vt* self)
+	internal unsafe static void* NewTreeHead(std.vt* self)
 	{
 		int head = (int)@new(16u);
 		*(int*)head = *(int*)(head + 4) = *(int*)(head + 8) = head;
@@ -137,22 +137,22 @@ internal partial class Module1
 		return (void*)head;
 	}
 
-	internal unsafe static void* chj(std.wq* self)
+	internal unsafe static void* NewTreeHead(std.wq* self)
 	{
-		return chc((std.vt*)self);
+		return NewTreeHead((std.vt*)self);
 	}
 
-	internal unsafe static void ccl(std.wf* self)
-	{
-		NextNode((int*)self);
-	}
-
-	internal unsafe static void ccr(std.wg* self)
+	internal unsafe static void IncrementTreeIterator(std.wf* self)
 	{
 		NextNode((int*)self);
 	}
 
-	internal unsafe static void ccu(std.wh* self)
+	internal unsafe static void IncrementTreeIterator(std.wg* self)
+	{
+		NextNode((int*)self);
+	}
+
+	internal unsafe static void IncrementTreeIterator(std.wh* self)
 	{
 		NextNode((int*)self);
 	}
