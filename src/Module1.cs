@@ -76,7 +76,7 @@ internal partial class Module1
 
 	internal unsafe static void RegisterModuleExit()
 	{
-		_atexit_m((delegate*<void>)(&bpj));
+		_atexit_m((delegate*<void>)(&DestroyReleaseFactories));
 	}
 
 	[SpecialName]
@@ -148,7 +148,7 @@ internal partial class Module1
 
 	internal unsafe static CTalretecStringW* CopyString(CTalretecStringW* self, CTalretecStringW* src)
 	{
-		cvl(self, src);
+		ConstructStringCopy(self, src);
 		return self;
 	}
 
@@ -372,15 +372,16 @@ internal partial class Module1
 	[SpecialName]
 	internal unsafe static Talretec.Util.Transform2D* AssignTransform2D(Talretec.Util.Transform2D* self, Talretec.Util.Transform2D* other)
 	{
-		cvn((Talretec.Util.Matrix3*)self, (Talretec.Util.Matrix3*)other);
+		AssignMatrix3((Talretec.Util.Matrix3*)self, (Talretec.Util.Matrix3*)other);
 		return self;
 	}
 
 	internal unsafe static void MarkInitialized()
 	{
-		// bkf runs before alr is set, so if bkf throws, alr stays false.
-		bkf();
-		alr = true;
+		// CreateReleaseFactories runs before initialized is set, so if CreateReleaseFactories throws,
+		// initialized stays false.
+		CreateReleaseFactories();
+		initialized = true;
 	}
 
 	[SpecialName]
@@ -479,11 +480,11 @@ internal partial class Module1
 
 	internal unsafe static TalretecOfficeUtil.Orthography.ForeignWordInfo* CopyForeignWordInfo(TalretecOfficeUtil.Orthography.ForeignWordInfo* self, TalretecOfficeUtil.Orthography.ForeignWordInfo* other)
 	{
-		// Four string fields, at offsets 0, 4, 8 and 12, are each copied through cvl.
-		cvl((CTalretecStringW*)self, (CTalretecStringW*)other);
-		cvl((CTalretecStringW*)((nint)self + 4), (CTalretecStringW*)((nint)other + 4));
-		cvl((CTalretecStringW*)((nint)self + 8), (CTalretecStringW*)((nint)other + 8));
-		cvl((CTalretecStringW*)((nint)self + 12), (CTalretecStringW*)((nint)other + 12));
+		// Four string fields, at offsets 0, 4, 8 and 12, are each copied through ConstructStringCopy.
+		ConstructStringCopy((CTalretecStringW*)self, (CTalretecStringW*)other);
+		ConstructStringCopy((CTalretecStringW*)((nint)self + 4), (CTalretecStringW*)((nint)other + 4));
+		ConstructStringCopy((CTalretecStringW*)((nint)self + 8), (CTalretecStringW*)((nint)other + 8));
+		ConstructStringCopy((CTalretecStringW*)((nint)self + 12), (CTalretecStringW*)((nint)other + 12));
 		return self;
 	}
 
@@ -613,33 +614,33 @@ internal partial class Module1
 		CTalretecStringW* ptr = (CTalretecStringW*)(*(int*)self);
 		if (ptr != null)
 		{
-			cum(ptr);
+			DestroyString(ptr);
 			delete((void*)ptr);
 		}
 	}
 
 	internal unsafe static void DestroySl(Talretec.Memory.sl* self)
 	{
-		bwi(self);
+		ReleasePropertyBagHandle(self);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool PropertyEquals(Talretec.Property.lv* self, Talretec.Property.Property* other)
 	{
-		// cvu is checked first, and if it fails the values are never compared. Otherwise cvq and
-		// then the property bags at offset 8 must both match.
-		if (!cvu((Talretec.Property.Property*)self, other))
+		// PropertyIdEquals is checked first, and if it fails the values are never compared. Otherwise
+		// PropertyValueEquals and then the property bags at offset 8 must both match.
+		if (!PropertyIdEquals((Talretec.Property.Property*)self, other))
 		{
 			return false;
 		}
 		byte num;
-		if (!cvq((Talretec.Property.Property*)self, other))
+		if (!PropertyValueEquals((Talretec.Property.Property*)self, other))
 		{
 			num = 0;
 		}
 		else
 		{
-			num = (byte)(cvx((Talretec.Property.PropertyBag*)((nint)self + 8), (Talretec.Property.PropertyBag*)((nint)other + 8)) ? 1 : 0);
+			num = (byte)(PropertyBagItemsEqual((Talretec.Property.PropertyBag*)((nint)self + 8), (Talretec.Property.PropertyBag*)((nint)other + 8)) ? 1 : 0);
 		}
 		return num != 0;
 	}
@@ -647,9 +648,9 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool PropertyLess(Talretec.Property.lv* self, Talretec.Property.Property* other)
 	{
-		// cvv settles the order when it returns 1 or -1. Any other result falls through to
+		// ComparePropertyIds settles the order when it returns 1 or -1. Any other result falls through to
 		// comparing the values.
-		int num = cvv((Talretec.Property.Property*)self, other);
+		int num = ComparePropertyIds((Talretec.Property.Property*)self, other);
 		if (num == 1)
 		{
 			return true;
@@ -663,10 +664,10 @@ internal partial class Module1
 
 	internal unsafe static void MergeProperty(Talretec.Property.lv* self, Talretec.Property.Property* other, [MarshalAs(UnmanagedType.U1)] bool forcedDefault)
 	{
-		// Merges only when cvu holds, and otherwise does nothing.
-		if (cvu((Talretec.Property.Property*)self, other))
+		// Merges only when PropertyIdEquals holds, and otherwise does nothing.
+		if (PropertyIdEquals((Talretec.Property.Property*)self, other))
 		{
-			bsy(self, (Talretec.Property.lv*)other, forcedDefault);
+			MergePropertyItem(self, (Talretec.Property.lv*)other, forcedDefault);
 		}
 	}
 
@@ -677,7 +678,7 @@ internal partial class Module1
 
 	internal unsafe static void DestroyLw(Talretec.Memory.lw* self)
 	{
-		bwk(self);
+		ReleaseLw(self);
 	}
 
 	[SpecialName]
@@ -710,19 +711,19 @@ internal partial class Module1
 		Talretec.Shape.ColorEffect* ptr = (Talretec.Shape.ColorEffect*)(*(int*)self);
 		if (ptr != null)
 		{
-			cwd(ptr);
+			DestructColorEffect(ptr);
 			delete((void*)ptr);
 		}
 	}
 
 	internal unsafe static void DestroyMe(Talretec.Memory.me* self)
 	{
-		bwy(self);
+		ReleaseMe(self);
 	}
 
 	internal unsafe static void DestroySw(Talretec.Memory.sw* self)
 	{
-		bxa(self);
+		ReleasePenHandle(self);
 	}
 
 	internal unsafe static void DeletePen(std.ta* self)
@@ -730,14 +731,14 @@ internal partial class Module1
 		Talretec.Shape.Pen* ptr = (Talretec.Shape.Pen*)(*(int*)self);
 		if (ptr != null)
 		{
-			cwc(ptr);
+			DestructPen(ptr);
 			delete((void*)ptr);
 		}
 	}
 
 	internal unsafe static void DestroyMj(Talretec.Memory.mj* self)
 	{
-		bxb(self);
+		ReleaseMj(self);
 	}
 
 	[SpecialName]
@@ -751,9 +752,9 @@ internal partial class Module1
 
 	internal unsafe static void* DestroyColorEffect(Talretec.Shape.ColorEffect* self, uint flags)
 	{
-		cwd(self);
-		// Bit 1 of flags decides whether the storage is freed as well. When it is clear, only cwd
-		// runs. The pointer is returned either way.
+		DestructColorEffect(self);
+		// Bit 1 of flags decides whether the storage is freed as well. When it is clear, only
+		// DestructColorEffect runs. The pointer is returned either way.
 		if ((flags & 1) != 0)
 		{
 			delete((void*)self);
@@ -763,7 +764,7 @@ internal partial class Module1
 
 	internal unsafe static void* DestroyPen(Talretec.Shape.Pen* self, uint flags)
 	{
-		cwc(self);
+		DestructPen(self);
 		if ((flags & 1) != 0)
 		{
 			delete((void*)self);
@@ -828,7 +829,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool ValueEquals(Talretec.Property.lv* self, Talretec.Property.lv* other)
 	{
-		return cvq((Talretec.Property.Property*)self, (Talretec.Property.Property*)other) && cvx((Talretec.Property.PropertyBag*)((nint)self + 8), (Talretec.Property.PropertyBag*)((nint)other + 8));
+		return PropertyValueEquals((Talretec.Property.Property*)self, (Talretec.Property.Property*)other) && PropertyBagItemsEqual((Talretec.Property.PropertyBag*)((nint)self + 8), (Talretec.Property.PropertyBag*)((nint)other + 8));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -837,14 +838,14 @@ internal partial class Module1
 		int num;
 		int num2;
 		int num3;
-		// True when cvr(self, other) holds. When cvr holds in neither direction, the result is
-		// true only if cvy(self bag, other bag) holds.
-		if (cvr((Talretec.Property.Property*)self, (Talretec.Property.Property*)other))
+		// True when PropertyValueLess(self, other) holds. When PropertyValueLess holds in neither direction,
+		// the result is true only if PropertyBagLess(self bag, other bag) holds.
+		if (PropertyValueLess((Talretec.Property.Property*)self, (Talretec.Property.Property*)other))
 		{
 			num2 = 1;
 			num3 = num2;
 		}
-		else if (cvr((Talretec.Property.Property*)other, (Talretec.Property.Property*)self))
+		else if (PropertyValueLess((Talretec.Property.Property*)other, (Talretec.Property.Property*)self))
 		{
 			num = -1;
 			num3 = num;
@@ -854,14 +855,14 @@ internal partial class Module1
 			Talretec.Property.lv* other2;
 			Talretec.Property.lv* left = (Talretec.Property.lv*)((nint)other + 8);
 			other2 = (Talretec.Property.lv*)((nint)self + 8);
-			if (cvy((Talretec.Property.PropertyBag*)other2, (Talretec.Property.PropertyBag*)left))
+			if (PropertyBagLess((Talretec.Property.PropertyBag*)other2, (Talretec.Property.PropertyBag*)left))
 			{
 				num = 1;
 				num3 = num;
 			}
 			else
 			{
-				cvy((Talretec.Property.PropertyBag*)left, (Talretec.Property.PropertyBag*)other2);
+				PropertyBagLess((Talretec.Property.PropertyBag*)left, (Talretec.Property.PropertyBag*)other2);
 				num2 = -1;
 				num3 = num2;
 			}
@@ -950,7 +951,7 @@ internal partial class Module1
 		CTalretecStringW* ptr = (CTalretecStringW*)(*(int*)self);
 		if (ptr != null)
 		{
-			cum(ptr);
+			DestroyString(ptr);
 			delete((void*)ptr);
 		}
 	}
@@ -974,7 +975,7 @@ internal partial class Module1
 
 	internal unsafe static void* DestroyMgHolder(Talretec.Memory.me.mg* self, uint flags)
 	{
-		bzw(self);
+		DeleteMeObject(self);
 		if ((flags & 1) != 0)
 		{
 			delete((void*)self);
@@ -1213,7 +1214,7 @@ internal partial class Module1
 		Talretec.Property.PropertyBag.PropertyBagImpl* ptr = (Talretec.Property.PropertyBag.PropertyBagImpl*)(*(int*)self);
 		if (ptr != null)
 		{
-			cwb(ptr);
+			DestroyPropertyBagImpl(ptr);
 			delete((void*)ptr);
 		}
 	}
@@ -1227,7 +1228,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool PropertyBagEquals(Talretec.Property.PropertyBag* left, Talretec.Property.PropertyBag* right)
 	{
-		return cvx(left, right);
+		return PropertyBagItemsEqual(left, right);
 	}
 
 	internal unsafe static std.vj* BhValue(std.bh* self)
@@ -1251,7 +1252,7 @@ internal partial class Module1
 
 	internal unsafe static void DestroyUx(Talretec.Memory.ux* self)
 	{
-		cco(self);
+		ReleaseUx(self);
 	}
 
 	internal unsafe static Talretec.Memory.me* AzValue(std.az* self)
@@ -1285,7 +1286,7 @@ internal partial class Module1
 			Talretec.Shape.Pen* ptr = (Talretec.Shape.Pen*)(*(int*)self);
 			if (ptr != null)
 			{
-				cwc(ptr);
+				DestructPen(ptr);
 				delete((void*)ptr);
 			}
 		}

@@ -1,9 +1,10 @@
 // The module start: the managed static constructor runs the native initializer through MarkInitialized.
 internal partial class Module1
 {
-	internal static bool alr;
+	internal static bool initialized;
 
-	// The module's release-factories object, made by bkf and freed at exit by bpj.
+	// The module's release-factories object, made by CreateReleaseFactories and freed at exit by
+	// DestroyReleaseFactories.
 	internal unsafe static ATL.CAtlReleaseManagedClassFactories* releaseFactories;
 
 	static Module1()
@@ -11,13 +12,13 @@ internal partial class Module1
 		MarkInitialized();
 	}
 
-	internal unsafe static void bkf()
+	internal unsafe static void CreateReleaseFactories()
 	{
 		releaseFactories = InitReleaseManagedClassFactories((ATL.CAtlReleaseManagedClassFactories*)@new(1u));
 		RegisterModuleExit();
 	}
 
-	internal unsafe static void bpj()
+	internal unsafe static void DestroyReleaseFactories()
 	{
 		delete(releaseFactories);
 	}

@@ -2,7 +2,7 @@
 // and the properties.
 internal partial class Module1
 {
-	internal unsafe static void cvl(CTalretecStringW* self, CTalretecStringW* src)
+	internal unsafe static void ConstructStringCopy(CTalretecStringW* self, CTalretecStringW* src)
 	{
 		// A string is a pointer to NUL-terminated UTF-16 text on the heap, null when empty; self gets its own copy.
 		ushort* text = (ushort*)(*(int*)src);
@@ -19,29 +19,29 @@ internal partial class Module1
 		*(int*)self = (int)copy;
 	}
 
-	internal unsafe static void cum(CTalretecStringW* self)
+	internal unsafe static void DestroyString(CTalretecStringW* self)
 	{
 		delete((void*)(*(int*)self));
 	}
 
-	internal unsafe static void cvn(Talretec.Util.Matrix3* self, Talretec.Util.Matrix3* other)
+	internal unsafe static void AssignMatrix3(Talretec.Util.Matrix3* self, Talretec.Util.Matrix3* other)
 	{
 		// 3x3 doubles.
 		memmove(self, other, 72u);
 	}
 
-	internal unsafe static void cwc(Talretec.Shape.Pen* self)
+	internal unsafe static void DestructPen(Talretec.Shape.Pen* self)
 	{
 		// A pen owns its optional colour effect.
 		DeleteColorEffect((std.md*)self);
 	}
 
-	internal unsafe static void cwd(Talretec.Shape.ColorEffect* self)
+	internal unsafe static void DestructColorEffect(Talretec.Shape.ColorEffect* self)
 	{
 		// A colour effect holds plain values: nothing to release.
 	}
 
-	internal unsafe static void cwb(Talretec.Property.PropertyBag.PropertyBagImpl* self)
+	internal unsafe static void DestroyPropertyBagImpl(Talretec.Property.PropertyBag.PropertyBagImpl* self)
 	{
 		// The items (12 bytes each, their bag at 8) at 0 and their count at 4.
 		int items = *(int*)self;
@@ -75,7 +75,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void bwi(Talretec.Memory.sl* self)
+	internal unsafe static void ReleasePropertyBagHandle(Talretec.Memory.sl* self)
 	{
 		void* holder = ReleaseHolder(self);
 		if (holder != null)
@@ -84,7 +84,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void bwy(Talretec.Memory.me* self)
+	internal unsafe static void ReleaseMe(Talretec.Memory.me* self)
 	{
 		void* holder = ReleaseHolder(self);
 		if (holder != null)
@@ -93,7 +93,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void bxa(Talretec.Memory.sw* self)
+	internal unsafe static void ReleasePenHandle(Talretec.Memory.sw* self)
 	{
 		void* holder = ReleaseHolder(self);
 		if (holder != null)
@@ -102,33 +102,33 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void bwk(Talretec.Memory.lw* self)
+	internal unsafe static void ReleaseLw(Talretec.Memory.lw* self)
 	{
 		ReleasePlainHolder(self);
 	}
 
-	internal unsafe static void bxb(Talretec.Memory.mj* self)
+	internal unsafe static void ReleaseMj(Talretec.Memory.mj* self)
 	{
 		ReleasePlainHolder(self);
 	}
 
-	internal unsafe static void cco(Talretec.Memory.ux* self)
+	internal unsafe static void ReleaseUx(Talretec.Memory.ux* self)
 	{
 		ReleasePlainHolder(self);
 	}
 
-	internal unsafe static void bzw(Talretec.Memory.me.mg* self)
+	internal unsafe static void DeleteMeObject(Talretec.Memory.me.mg* self)
 	{
 		delete((void*)(*(int*)self));
 	}
 
-	internal unsafe static bool cvu(Talretec.Property.Property* self, Talretec.Property.Property* other)
+	internal unsafe static bool PropertyIdEquals(Talretec.Property.Property* self, Talretec.Property.Property* other)
 	{
 		// A property is an id at 0 and a value at 4.
 		return *(int*)self == *(int*)other;
 	}
 
-	internal unsafe static int cvv(Talretec.Property.Property* self, Talretec.Property.Property* other)
+	internal unsafe static int ComparePropertyIds(Talretec.Property.Property* self, Talretec.Property.Property* other)
 	{
 		// 1 when self's id is lower, -1 when it is higher.
 		int id = *(int*)self;
@@ -136,12 +136,12 @@ internal partial class Module1
 		return (id < otherId) ? 1 : ((id > otherId) ? (-1) : 0);
 	}
 
-	internal unsafe static bool cvq(Talretec.Property.Property* self, Talretec.Property.Property* other)
+	internal unsafe static bool PropertyValueEquals(Talretec.Property.Property* self, Talretec.Property.Property* other)
 	{
 		return *(int*)((nint)self + 4) == *(int*)((nint)other + 4);
 	}
 
-	internal unsafe static bool cvr(Talretec.Property.Property* self, Talretec.Property.Property* other)
+	internal unsafe static bool PropertyValueLess(Talretec.Property.Property* self, Talretec.Property.Property* other)
 	{
 		return *(int*)((nint)self + 4) < *(int*)((nint)other + 4);
 	}
@@ -155,7 +155,7 @@ internal partial class Module1
 		return (impl == null) ? 0 : impl[0];
 	}
 
-	internal unsafe static bool cvx(Talretec.Property.PropertyBag* left, Talretec.Property.PropertyBag* right)
+	internal unsafe static bool PropertyBagItemsEqual(Talretec.Property.PropertyBag* left, Talretec.Property.PropertyBag* right)
 	{
 		int items = BagItems(left, out int count);
 		int others = BagItems(right, out int otherCount);
@@ -173,7 +173,7 @@ internal partial class Module1
 		return true;
 	}
 
-	internal unsafe static bool cvy(Talretec.Property.PropertyBag* left, Talretec.Property.PropertyBag* right)
+	internal unsafe static bool PropertyBagLess(Talretec.Property.PropertyBag* left, Talretec.Property.PropertyBag* right)
 	{
 		// Lexicographic, a proper prefix being less.
 		int items = BagItems(left, out int count);
@@ -192,7 +192,7 @@ internal partial class Module1
 		return count < otherCount;
 	}
 
-	internal unsafe static void bsy(Talretec.Property.lv* self, Talretec.Property.lv* other, bool forcedDefault)
+	internal unsafe static void MergePropertyItem(Talretec.Property.lv* self, Talretec.Property.lv* other, bool forcedDefault)
 	{
 		if (forcedDefault)
 		{
@@ -221,11 +221,11 @@ internal partial class Module1
 			int items = impl[0];
 			int count = impl[1];
 			int i = 0;
-			while (i < count && cvv((Talretec.Property.Property*)(items + i * 12), item) == 1)
+			while (i < count && ComparePropertyIds((Talretec.Property.Property*)(items + i * 12), item) == 1)
 			{
 				i++;
 			}
-			if (i < count && cvu((Talretec.Property.Property*)(items + i * 12), item))
+			if (i < count && PropertyIdEquals((Talretec.Property.Property*)(items + i * 12), item))
 			{
 				MergeProperty((Talretec.Property.lv*)(items + i * 12), item, forcedDefault);
 				continue;

@@ -35,7 +35,7 @@ public unsafe class ValueTests
 	[Fact]
 	public void ModuleStartMakesTheReleaseFactories()
 	{
-		Assert.True(Module1.alr);
+		Assert.True(Module1.initialized);
 		Assert.True(Module1.releaseFactories != null);
 	}
 
