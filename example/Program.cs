@@ -5,7 +5,7 @@ using System.Text;
 unsafe
 {
 	byte[] bytes = Encoding.ASCII.GetBytes((args.Length > 0 ? args[0] : "Hello from the module") + "\0");
-	std.ce* text = (std.ce*)Module1.@new(24u), copy = (std.ce*)Module1.@new(24u);
+	std.ansi_string* text = (std.ansi_string*)Module1.@new(24u), copy = (std.ansi_string*)Module1.@new(24u);
 	fixed (byte* ptr = bytes)
 	{
 		Module1.ConstructAnsiString(text, (sbyte*)ptr);
@@ -18,7 +18,7 @@ unsafe
 	Module1.DestroyAnsiString(copy);
 	Module1.DestroyAnsiString(text);
 
-	static void Print(string name, std.ce* text)
+	static void Print(string name, std.ansi_string* text)
 	{
 		Console.WriteLine($"{name}: \"{new string((sbyte*)Module1.StringText(text, 1u))}\" ({Module1.AnsiStringSize(text)} chars)");
 	}

@@ -470,7 +470,7 @@ internal partial class Module1
 		*(double*)self = *(double*)other;
 		*(double*)((nint)self + 8) = *(double*)((nint)other + 8);
 		// The two doubles are copied directly and the vector at offset 16 is copied by CopyEdgeVector.
-		CopyEdgeVector((std.sq*)((nint)self + 16), (std.sq*)((nint)other + 16));
+		CopyEdgeVector((std.edge_vector*)((nint)self + 16), (std.edge_vector*)((nint)other + 16));
 		return self;
 	}
 
@@ -488,7 +488,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static ATL.mv* InitWideArray(ATL.mv* self)
+	internal unsafe static ATL.WideArray* InitWideArray(ATL.WideArray* self)
 	{
 		*(int*)self = 0;
 		*(int*)((nint)self + 4) = 0;
@@ -496,12 +496,12 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static int WideArrayCount(ATL.mv* self)
+	internal unsafe static int WideArrayCount(ATL.WideArray* self)
 	{
 		return *(int*)((nint)self + 4);
 	}
 
-	internal unsafe static void ClearWideArray(ATL.mv* self)
+	internal unsafe static void ClearWideArray(ATL.WideArray* self)
 	{
 		uint num = (uint)(*(int*)self);
 		// The buffer is freed only when it is non-null. The count and the third field are reset
@@ -515,7 +515,7 @@ internal partial class Module1
 		*(int*)((nint)self + 8) = 0;
 	}
 
-	internal unsafe static ushort* WideArrayAt(ATL.mv* self, int nIndex)
+	internal unsafe static ushort* WideArrayAt(ATL.WideArray* self, int nIndex)
 	{
 		// Valid indices are 0 to count-1, with the count at offset 4. Elements are 2 bytes wide,
 		// so index 3 is at base+6.
@@ -532,7 +532,7 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal unsafe static std.ce* CopyAnsiString(std.ce* self, std.ce* _Right)
+	internal unsafe static std.ansi_string* CopyAnsiString(std.ansi_string* self, std.ansi_string* _Right)
 	{
 		*(int*)((nint)self + 16) = 0;
 		*(int*)((nint)self + 20) = 0;
@@ -541,7 +541,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static std.ce* ConstructAnsiString(std.ce* self, sbyte* _Ptr)
+	internal unsafe static std.ansi_string* ConstructAnsiString(std.ansi_string* self, sbyte* _Ptr)
 	{
 		*(int*)((nint)self + 16) = 0;
 		*(int*)((nint)self + 20) = 0;
@@ -567,12 +567,12 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static void DestroyAnsiString(std.ce* self)
+	internal unsafe static void DestroyAnsiString(std.ansi_string* self)
 	{
 		TidyAnsiString(self, true, 0u);
 	}
 
-	internal unsafe static std.ce* AssignAnsiString(std.ce* self, sbyte* _Ptr)
+	internal unsafe static std.ansi_string* AssignAnsiString(std.ansi_string* self, sbyte* _Ptr)
 	{
 		sbyte* ptr;
 		uint count;
@@ -595,7 +595,7 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal unsafe static std.cf* CopyWideString(std.cf* self, std.cf* _Right)
+	internal unsafe static std.wide_string* CopyWideString(std.wide_string* self, std.wide_string* _Right)
 	{
 		*(int*)((nint)self + 16) = 0;
 		*(int*)((nint)self + 20) = 0;
@@ -604,12 +604,12 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static void DestroyWideString(std.cf* self)
+	internal unsafe static void DestroyWideString(std.wide_string* self)
 	{
 		TidyWideString(self, true, 0u);
 	}
 
-	internal unsafe static void DeleteOwnedString(Talretec.Memory.sk* self)
+	internal unsafe static void DeleteOwnedString(Talretec.Memory.OwnedString* self)
 	{
 		CTalretecStringW* ptr = (CTalretecStringW*)(*(int*)self);
 		if (ptr != null)
@@ -619,13 +619,13 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void DestroySl(Talretec.Memory.sl* self)
+	internal unsafe static void DestroyPropertyBagHandle(Talretec.Memory.PropertyBagHandle* self)
 	{
 		ReleasePropertyBagHandle(self);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool PropertyEquals(Talretec.Property.lv* self, Talretec.Property.Property* other)
+	internal unsafe static bool PropertyEquals(Talretec.Property.PropertyItem* self, Talretec.Property.Property* other)
 	{
 		// PropertyIdEquals is checked first, and if it fails the values are never compared. Otherwise
 		// PropertyValueEquals and then the property bags at offset 8 must both match.
@@ -646,7 +646,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool PropertyLess(Talretec.Property.lv* self, Talretec.Property.Property* other)
+	internal unsafe static bool PropertyLess(Talretec.Property.PropertyItem* self, Talretec.Property.Property* other)
 	{
 		// ComparePropertyIds settles the order when it returns 1 or -1. Any other result falls through to
 		// comparing the values.
@@ -659,19 +659,19 @@ internal partial class Module1
 		{
 			return false;
 		}
-		return ValueLess(self, (Talretec.Property.lv*)other);
+		return ValueLess(self, (Talretec.Property.PropertyItem*)other);
 	}
 
-	internal unsafe static void MergeProperty(Talretec.Property.lv* self, Talretec.Property.Property* other, [MarshalAs(UnmanagedType.U1)] bool forcedDefault)
+	internal unsafe static void MergeProperty(Talretec.Property.PropertyItem* self, Talretec.Property.Property* other, [MarshalAs(UnmanagedType.U1)] bool forcedDefault)
 	{
 		// Merges only when PropertyIdEquals holds, and otherwise does nothing.
 		if (PropertyIdEquals((Talretec.Property.Property*)self, other))
 		{
-			MergePropertyItem(self, (Talretec.Property.lv*)other, forcedDefault);
+			MergePropertyItem(self, (Talretec.Property.PropertyItem*)other, forcedDefault);
 		}
 	}
 
-	internal unsafe static Talretec.Property.PropertyBag* PropertyBagOf(Talretec.Property.lv* self)
+	internal unsafe static Talretec.Property.PropertyBag* PropertyBagOf(Talretec.Property.PropertyItem* self)
 	{
 		return (Talretec.Property.PropertyBag*)((nint)self + 8);
 	}
@@ -682,7 +682,7 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal unsafe static std.ly* MoveItemTypePtr(std.ly* self, std.ly* _Right)
+	internal unsafe static std.item_type_ptr* MoveItemTypePtr(std.item_type_ptr* self, std.item_type_ptr* _Right)
 	{
 		// The pointer is read before the source is cleared, so a move onto itself keeps it.
 		Talretec.Property.PropertyBagRestorer.ItemTypeImpl* value = (Talretec.Property.PropertyBagRestorer.ItemTypeImpl*)(*(int*)_Right);
@@ -691,13 +691,13 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static void DestroyEdgeVector(std.sq* self)
+	internal unsafe static void DestroyEdgeVector(std.edge_vector* self)
 	{
 		TidyEdgeVector(self);
 	}
 
 	[SpecialName]
-	internal unsafe static std.md* MoveColorEffectPtr(std.md* self, std.md* _Right)
+	internal unsafe static std.color_effect_ptr* MoveColorEffectPtr(std.color_effect_ptr* self, std.color_effect_ptr* _Right)
 	{
 		Talretec.Shape.ColorEffect* value = (Talretec.Shape.ColorEffect*)(*(int*)_Right);
 		*(int*)_Right = 0;
@@ -705,7 +705,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static void DeleteColorEffect(std.md* self)
+	internal unsafe static void DeleteColorEffect(std.color_effect_ptr* self)
 	{
 		// A null pointer is skipped. The field is not cleared afterwards.
 		Talretec.Shape.ColorEffect* ptr = (Talretec.Shape.ColorEffect*)(*(int*)self);
@@ -721,12 +721,12 @@ internal partial class Module1
 		ReleaseMe(self);
 	}
 
-	internal unsafe static void DestroySw(Talretec.Memory.sw* self)
+	internal unsafe static void DestroyPenHandle(Talretec.Memory.PenHandle* self)
 	{
 		ReleasePenHandle(self);
 	}
 
-	internal unsafe static void DeletePen(std.ta* self)
+	internal unsafe static void DeletePen(std.pen_ptr* self)
 	{
 		Talretec.Shape.Pen* ptr = (Talretec.Shape.Pen*)(*(int*)self);
 		if (ptr != null)
@@ -742,7 +742,7 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal unsafe static std.mm* MoveMlPtr(std.mm* self, std.mm* _Right)
+	internal unsafe static std.ml_ptr* MoveMlPtr(std.ml_ptr* self, std.ml_ptr* _Right)
 	{
 		std.ml* value = (std.ml*)(*(int*)_Right);
 		*(int*)_Right = 0;
@@ -772,68 +772,68 @@ internal partial class Module1
 		return (void*)self;
 	}
 
-	internal unsafe static uint AnsiStringSize(std.ce* self)
+	internal unsafe static uint AnsiStringSize(std.ansi_string* self)
 	{
 		return (uint)(*(int*)((nint)self + 16));
 	}
 
-	internal unsafe static std.gg* InitAnsiAllocator(std.gg* self)
+	internal unsafe static std.ansi_allocator* InitAnsiAllocator(std.ansi_allocator* self)
 	{
 		return self;
 	}
 
-	internal unsafe static std.gm* InitAnsiStringValue(std.gm* self, std.gg* allocator)
+	internal unsafe static std.ansi_string_value* InitAnsiStringValue(std.ansi_string_value* self, std.ansi_allocator* allocator)
 	{
 		*(int*)((nint)self + 16) = 0;
 		*(int*)((nint)self + 20) = 0;
 		return self;
 	}
 
-	internal unsafe static std.gi* GetAnsiAllocator(std.gm* self, std.gi* result)
+	internal unsafe static std.wrapped_ansi_allocator* GetAnsiAllocator(std.ansi_string_value* self, std.wrapped_ansi_allocator* result)
 	{
 		return result;
 	}
 
-	internal unsafe static std.gi* CopyAnsiAllocator(std.gi* self, std.gi* result)
+	internal unsafe static std.wrapped_ansi_allocator* CopyAnsiAllocator(std.wrapped_ansi_allocator* self, std.wrapped_ansi_allocator* result)
 	{
 		return result;
 	}
 
-	internal unsafe static uint WideStringSize(std.cf* self)
+	internal unsafe static uint WideStringSize(std.wide_string* self)
 	{
 		return (uint)(*(int*)((nint)self + 16));
 	}
 
-	internal unsafe static std.fz* InitWideAllocator(std.fz* self)
+	internal unsafe static std.wide_allocator* InitWideAllocator(std.wide_allocator* self)
 	{
 		return self;
 	}
 
-	internal unsafe static std.fy* InitWideStringValue(std.fy* self, std.fz* allocator)
+	internal unsafe static std.wide_string_value* InitWideStringValue(std.wide_string_value* self, std.wide_allocator* allocator)
 	{
 		*(int*)((nint)self + 16) = 0;
 		*(int*)((nint)self + 20) = 0;
 		return self;
 	}
 
-	internal unsafe static std.gc* GetWideAllocator(std.fy* self, std.gc* result)
+	internal unsafe static std.wrapped_wide_allocator* GetWideAllocator(std.wide_string_value* self, std.wrapped_wide_allocator* result)
 	{
 		return result;
 	}
 
-	internal unsafe static std.gc* CopyWideAllocator(std.gc* self, std.gc* result)
+	internal unsafe static std.wrapped_wide_allocator* CopyWideAllocator(std.wrapped_wide_allocator* self, std.wrapped_wide_allocator* result)
 	{
 		return result;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool ValueEquals(Talretec.Property.lv* self, Talretec.Property.lv* other)
+	internal unsafe static bool ValueEquals(Talretec.Property.PropertyItem* self, Talretec.Property.PropertyItem* other)
 	{
 		return PropertyValueEquals((Talretec.Property.Property*)self, (Talretec.Property.Property*)other) && PropertyBagItemsEqual((Talretec.Property.PropertyBag*)((nint)self + 8), (Talretec.Property.PropertyBag*)((nint)other + 8));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool ValueLess(Talretec.Property.lv* self, Talretec.Property.lv* other)
+	internal unsafe static bool ValueLess(Talretec.Property.PropertyItem* self, Talretec.Property.PropertyItem* other)
 	{
 		int num;
 		int num2;
@@ -852,9 +852,9 @@ internal partial class Module1
 		}
 		else
 		{
-			Talretec.Property.lv* other2;
-			Talretec.Property.lv* left = (Talretec.Property.lv*)((nint)other + 8);
-			other2 = (Talretec.Property.lv*)((nint)self + 8);
+			Talretec.Property.PropertyItem* other2;
+			Talretec.Property.PropertyItem* left = (Talretec.Property.PropertyItem*)((nint)other + 8);
+			other2 = (Talretec.Property.PropertyItem*)((nint)self + 8);
 			if (PropertyBagLess((Talretec.Property.PropertyBag*)other2, (Talretec.Property.PropertyBag*)left))
 			{
 				num = 1;
@@ -870,32 +870,32 @@ internal partial class Module1
 		return num3 > 0;
 	}
 
-	internal unsafe static Talretec.Property.PropertyBagRestorer.ItemTypeImpl* ReleaseItemTypePtr(std.ly* self)
+	internal unsafe static Talretec.Property.PropertyBagRestorer.ItemTypeImpl* ReleaseItemTypePtr(std.item_type_ptr* self)
 	{
 		Talretec.Property.PropertyBagRestorer.ItemTypeImpl* result = (Talretec.Property.PropertyBagRestorer.ItemTypeImpl*)(*(int*)self);
 		*(int*)self = 0;
 		return result;
 	}
 
-	internal unsafe static std.au* EdgeVectorBegin(std.sq* self, std.au* result)
+	internal unsafe static std.edge_iterator* EdgeVectorBegin(std.edge_vector* self, std.edge_iterator* result)
 	{
 		*(int*)result = *(int*)self;
 		return result;
 	}
 
-	internal unsafe static std.au* EdgeVectorEnd(std.sq* self, std.au* result)
+	internal unsafe static std.edge_iterator* EdgeVectorEnd(std.edge_vector* self, std.edge_iterator* result)
 	{
 		*(int*)result = *(int*)((nint)self + 4);
 		return result;
 	}
 
-	internal unsafe static uint EdgeVectorSize(std.sq* self)
+	internal unsafe static uint EdgeVectorSize(std.edge_vector* self)
 	{
 		// The byte span is divided by the 4-byte pointer size, e.g. 12 bytes give 3 edges.
 		return (uint)(*(int*)((nint)self + 4) - *(int*)self >> 2);
 	}
 
-	internal unsafe static void TidyEdgeVector(std.sq* self)
+	internal unsafe static void TidyEdgeVector(std.edge_vector* self)
 	{
 		// Does nothing on an empty vector. All three pointers are reset, so a repeated call has no
 		// effect.
@@ -909,12 +909,12 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static std.tp* InitEdgeAllocator(std.tp* self)
+	internal unsafe static std.edge_allocator* InitEdgeAllocator(std.edge_allocator* self)
 	{
 		return self;
 	}
 
-	internal unsafe static std.tq* InitEdgeVectorValue(std.tq* self, std.tp* allocator)
+	internal unsafe static std.edge_vector_value* InitEdgeVectorValue(std.edge_vector_value* self, std.edge_allocator* allocator)
 	{
 		*(int*)self = 0;
 		*(int*)((nint)self + 4) = 0;
@@ -922,31 +922,31 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static std.tr* GetEdgeAllocator(std.tq* self, std.tr* result)
+	internal unsafe static std.wrapped_edge_allocator* GetEdgeAllocator(std.edge_vector_value* self, std.wrapped_edge_allocator* result)
 	{
 		return result;
 	}
 
-	internal unsafe static std.tr* CopyEdgeAllocator(std.tr* self, std.tr* result)
+	internal unsafe static std.wrapped_edge_allocator* CopyEdgeAllocator(std.wrapped_edge_allocator* self, std.wrapped_edge_allocator* result)
 	{
 		return result;
 	}
 
-	internal unsafe static Talretec.Shape.ColorEffect* ReleaseColorEffectPtr(std.md* self)
+	internal unsafe static Talretec.Shape.ColorEffect* ReleaseColorEffectPtr(std.color_effect_ptr* self)
 	{
 		Talretec.Shape.ColorEffect* result = (Talretec.Shape.ColorEffect*)(*(int*)self);
 		*(int*)self = 0;
 		return result;
 	}
 
-	internal unsafe static std.ml* ReleaseMlPtr(std.mm* self)
+	internal unsafe static std.ml* ReleaseMlPtr(std.ml_ptr* self)
 	{
 		std.ml* result = (std.ml*)(*(int*)self);
 		*(int*)self = 0;
 		return result;
 	}
 
-	internal unsafe static void DeleteOwnedStringPtr(std.to* self)
+	internal unsafe static void DeleteOwnedStringPtr(std.string_ptr* self)
 	{
 		CTalretecStringW* ptr = (CTalretecStringW*)(*(int*)self);
 		if (ptr != null)
@@ -956,14 +956,14 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static CTalretecStringW* ReleaseStringPtr(std.to* self)
+	internal unsafe static CTalretecStringW* ReleaseStringPtr(std.string_ptr* self)
 	{
 		CTalretecStringW* result = (CTalretecStringW*)(*(int*)self);
 		*(int*)self = 0;
 		return result;
 	}
 
-	internal unsafe static void* DestroyPropertyBagHolder(Talretec.Memory.sl.sm* self, uint flags)
+	internal unsafe static void* DestroyPropertyBagHolder(Talretec.Memory.PropertyBagHandle.Holder* self, uint flags)
 	{
 		DeletePropertyBagImpl(self);
 		if ((flags & 1) != 0)
@@ -973,7 +973,7 @@ internal partial class Module1
 		return (void*)self;
 	}
 
-	internal unsafe static void* DestroyMgHolder(Talretec.Memory.me.mg* self, uint flags)
+	internal unsafe static void* DestroyMeHolder(Talretec.Memory.me.Holder* self, uint flags)
 	{
 		DeleteMeObject(self);
 		if ((flags & 1) != 0)
@@ -983,7 +983,7 @@ internal partial class Module1
 		return (void*)self;
 	}
 
-	internal unsafe static void* DestroyPenHolder(Talretec.Memory.sw.sy* self, uint flags)
+	internal unsafe static void* DestroyPenHolder(Talretec.Memory.PenHandle.Holder* self, uint flags)
 	{
 		DeleteOwnedPen(self);
 		if ((flags & 1) != 0)
@@ -994,7 +994,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool AnsiStringInside(std.ce* self, sbyte* _Ptr)
+	internal unsafe static bool AnsiStringInside(std.ansi_string* self, sbyte* _Ptr)
 	{
 		if (_Ptr != null)
 		{
@@ -1032,34 +1032,34 @@ internal partial class Module1
 		return false;
 	}
 
-	internal unsafe static std.gi* ConstructAnsiAllocator(std.gi* self)
+	internal unsafe static std.wrapped_ansi_allocator* ConstructAnsiAllocator(std.wrapped_ansi_allocator* self)
 	{
 		return self;
 	}
 
-	internal unsafe static std.gi* ConvertAnsiAllocator(std.gi* self, std.gg* _Right)
+	internal unsafe static std.wrapped_ansi_allocator* ConvertAnsiAllocator(std.wrapped_ansi_allocator* self, std.ansi_allocator* _Right)
 	{
 		return self;
 	}
 
-	internal unsafe static void DeallocateAnsi(std.gi* self, sbyte* _Ptr, uint _Count)
+	internal unsafe static void DeallocateAnsi(std.wrapped_ansi_allocator* self, sbyte* _Ptr, uint _Count)
 	{
 		delete((void*)_Ptr);
 	}
 
-	internal unsafe static std.gg* AssignAnsiAllocator(std.gg* self, std.gg* _Al)
+	internal unsafe static std.ansi_allocator* AssignAnsiAllocator(std.ansi_allocator* self, std.ansi_allocator* _Al)
 	{
 		return self;
 	}
 
-	internal unsafe static std.gl* InitAnsiStringValueBase(std.gl* self)
+	internal unsafe static std.ansi_string_value_base* InitAnsiStringValueBase(std.ansi_string_value_base* self)
 	{
 		*(int*)((nint)self + 16) = 0;
 		*(int*)((nint)self + 20) = 0;
 		return self;
 	}
 
-	internal unsafe static void SetWideStringSize(std.cf* self, uint _Newsize)
+	internal unsafe static void SetWideStringSize(std.wide_string* self, uint _Newsize)
 	{
 		*(int*)((nint)self + 16) = (int)_Newsize;
 		ushort* ptr;
@@ -1076,59 +1076,59 @@ internal partial class Module1
 		*(short*)((int)(_Newsize * 2u) + (nint)ptr) = 0;
 	}
 
-	internal unsafe static std.gc* ConstructWideAllocator(std.gc* self)
+	internal unsafe static std.wrapped_wide_allocator* ConstructWideAllocator(std.wrapped_wide_allocator* self)
 	{
 		return self;
 	}
 
-	internal unsafe static std.gc* ConvertWideAllocator(std.gc* self, std.fz* _Right)
+	internal unsafe static std.wrapped_wide_allocator* ConvertWideAllocator(std.wrapped_wide_allocator* self, std.wide_allocator* _Right)
 	{
 		return self;
 	}
 
-	internal unsafe static void DeallocateWide(std.gc* self, ushort* _Ptr, uint _Count)
+	internal unsafe static void DeallocateWide(std.wrapped_wide_allocator* self, ushort* _Ptr, uint _Count)
 	{
 		delete((void*)_Ptr);
 	}
 
-	internal unsafe static std.fz* AssignWideAllocator(std.fz* self, std.fz* _Al)
+	internal unsafe static std.wide_allocator* AssignWideAllocator(std.wide_allocator* self, std.wide_allocator* _Al)
 	{
 		return self;
 	}
 
-	internal unsafe static std.fx* InitWideStringValueBase(std.fx* self)
+	internal unsafe static std.wide_string_value_base* InitWideStringValueBase(std.wide_string_value_base* self)
 	{
 		*(int*)((nint)self + 16) = 0;
 		*(int*)((nint)self + 20) = 0;
 		return self;
 	}
 
-	internal unsafe static CTalretecStringW* OwnedStringPtr(Talretec.Memory.sk* self)
+	internal unsafe static CTalretecStringW* OwnedStringPtr(Talretec.Memory.OwnedString* self)
 	{
 		return (CTalretecStringW*)(*(int*)self);
 	}
 
-	internal unsafe static uint EdgeVectorMaxSize(std.sq* self)
+	internal unsafe static uint EdgeVectorMaxSize(std.edge_vector* self)
 	{
 		// 1073741823 is 2^30-1, the largest count whose byte size (count*4) still fits in 32 bits.
 		return 1073741823u;
 	}
 
-	internal unsafe static void DestroyEdgeRange(std.sq* self, p2t.Edge** _First, p2t.Edge** _Last)
+	internal unsafe static void DestroyEdgeRange(std.edge_vector* self, p2t.Edge** _First, p2t.Edge** _Last)
 	{
 	}
 
-	internal unsafe static std.tr* ConstructEdgeAllocator(std.tr* self)
-	{
-		return self;
-	}
-
-	internal unsafe static std.tr* ConvertEdgeAllocator(std.tr* self, std.tp* _Right)
+	internal unsafe static std.wrapped_edge_allocator* ConstructEdgeAllocator(std.wrapped_edge_allocator* self)
 	{
 		return self;
 	}
 
-	internal unsafe static p2t.Edge** AllocateEdges(std.tr* self, uint _Count)
+	internal unsafe static std.wrapped_edge_allocator* ConvertEdgeAllocator(std.wrapped_edge_allocator* self, std.edge_allocator* _Right)
+	{
+		return self;
+	}
+
+	internal unsafe static p2t.Edge** AllocateEdges(std.wrapped_edge_allocator* self, uint _Count)
 	{
 		void* ptr = null;
 		// A zero count returns null without allocating.
@@ -1151,12 +1151,12 @@ internal partial class Module1
 		return (p2t.Edge**)ptr;
 	}
 
-	internal unsafe static void DeallocateEdges(std.tr* self, p2t.Edge** _Ptr, uint _Count)
+	internal unsafe static void DeallocateEdges(std.wrapped_edge_allocator* self, p2t.Edge** _Ptr, uint _Count)
 	{
 		delete((void*)_Ptr);
 	}
 
-	internal unsafe static std.tp* AssignEdgeAllocator(std.tp* self, std.tp* _Al)
+	internal unsafe static std.edge_allocator* AssignEdgeAllocator(std.edge_allocator* self, std.edge_allocator* _Al)
 	{
 		return self;
 	}
@@ -1183,7 +1183,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static Talretec.Memory.me.mf* InitMfList(Talretec.Memory.me.mf* self)
+	internal unsafe static Talretec.Memory.me.List* InitMeList(Talretec.Memory.me.List* self)
 	{
 		*(int*)self = 0;
 		*(int*)((nint)self + 4) = 0;
@@ -1191,25 +1191,25 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static std.az* MfBegin(Talretec.Memory.me.mf* self, std.az* result)
+	internal unsafe static std.az* MeListBegin(Talretec.Memory.me.List* self, std.az* result)
 	{
 		*(int*)result = *(int*)(*(int*)self);
 		return result;
 	}
 
-	internal unsafe static std.ba* SxBegin(Talretec.Memory.sw.sx* self, std.ba* result)
+	internal unsafe static std.ba* PenListBegin(Talretec.Memory.PenHandle.List* self, std.ba* result)
 	{
 		*(int*)result = *(int*)(*(int*)self);
 		return result;
 	}
 
-	internal unsafe static std.to* AttachStringPtr(std.to* self, CTalretecStringW* _Ptr)
+	internal unsafe static std.string_ptr* AttachStringPtr(std.string_ptr* self, CTalretecStringW* _Ptr)
 	{
 		*(int*)self = (int)_Ptr;
 		return self;
 	}
 
-	internal unsafe static void DeletePropertyBagImpl(Talretec.Memory.sl.sm* self)
+	internal unsafe static void DeletePropertyBagImpl(Talretec.Memory.PropertyBagHandle.Holder* self)
 	{
 		Talretec.Property.PropertyBag.PropertyBagImpl* ptr = (Talretec.Property.PropertyBag.PropertyBagImpl*)(*(int*)self);
 		if (ptr != null)
@@ -1219,7 +1219,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static std.au* ConstructEdgeIterator(std.au* self, p2t.Edge** _Parg, std._Container_base0* _Pvector)
+	internal unsafe static std.edge_iterator* ConstructEdgeIterator(std.edge_iterator* self, p2t.Edge** _Parg, std._Container_base0* _Pvector)
 	{
 		*(int*)self = (int)_Parg;
 		return self;
@@ -1272,12 +1272,12 @@ internal partial class Module1
 		return (byte)((((*(int*)self == *(int*)_Right) ? 1 : 0) == 0) ? 1 : 0) != 0;
 	}
 
-	internal unsafe static Talretec.Memory.me.mf* UlList(ul* self)
+	internal unsafe static Talretec.Memory.me.List* UlList(ul* self)
 	{
-		return (Talretec.Memory.me.mf*)(*(int*)((nint)self + 4));
+		return (Talretec.Memory.me.List*)(*(int*)((nint)self + 4));
 	}
 
-	internal unsafe static void DeleteOwnedPen(Talretec.Memory.sw.sy* self)
+	internal unsafe static void DeleteOwnedPen(Talretec.Memory.PenHandle.Holder* self)
 	{
 		// The pen is deleted only when the byte at offset 8 is non-zero, and a null pen is
 		// skipped.
@@ -1292,9 +1292,9 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static Talretec.Memory.sw* BaValue(std.ba* self)
+	internal unsafe static Talretec.Memory.PenHandle* BaValue(std.ba* self)
 	{
-		return (Talretec.Memory.sw*)(*(int*)self + 16);
+		return (Talretec.Memory.PenHandle*)(*(int*)self + 16);
 	}
 
 	internal unsafe static std.ba* BaNext(std.ba* self)

@@ -33,7 +33,7 @@ internal partial class Module1
 	internal unsafe static void DestructPen(Talretec.Shape.Pen* self)
 	{
 		// A pen owns its optional colour effect.
-		DeleteColorEffect((std.md*)self);
+		DeleteColorEffect((std.color_effect_ptr*)self);
 	}
 
 	internal unsafe static void DestructColorEffect(Talretec.Shape.ColorEffect* self)
@@ -47,7 +47,7 @@ internal partial class Module1
 		int items = *(int*)self;
 		for (int i = 0; i < *(int*)((nint)self + 4); i++)
 		{
-			DestroySl((Talretec.Memory.sl*)(items + i * 12 + 8));
+			DestroyPropertyBagHandle((Talretec.Memory.PropertyBagHandle*)(items + i * 12 + 8));
 		}
 		delete((void*)items);
 	}
@@ -75,12 +75,12 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void ReleasePropertyBagHandle(Talretec.Memory.sl* self)
+	internal unsafe static void ReleasePropertyBagHandle(Talretec.Memory.PropertyBagHandle* self)
 	{
 		void* holder = ReleaseHolder(self);
 		if (holder != null)
 		{
-			DestroyPropertyBagHolder((Talretec.Memory.sl.sm*)holder, 1u);
+			DestroyPropertyBagHolder((Talretec.Memory.PropertyBagHandle.Holder*)holder, 1u);
 		}
 	}
 
@@ -89,16 +89,16 @@ internal partial class Module1
 		void* holder = ReleaseHolder(self);
 		if (holder != null)
 		{
-			DestroyMgHolder((Talretec.Memory.me.mg*)holder, 1u);
+			DestroyMeHolder((Talretec.Memory.me.Holder*)holder, 1u);
 		}
 	}
 
-	internal unsafe static void ReleasePenHandle(Talretec.Memory.sw* self)
+	internal unsafe static void ReleasePenHandle(Talretec.Memory.PenHandle* self)
 	{
 		void* holder = ReleaseHolder(self);
 		if (holder != null)
 		{
-			DestroyPenHolder((Talretec.Memory.sw.sy*)holder, 1u);
+			DestroyPenHolder((Talretec.Memory.PenHandle.Holder*)holder, 1u);
 		}
 	}
 
@@ -117,7 +117,7 @@ internal partial class Module1
 		ReleasePlainHolder(self);
 	}
 
-	internal unsafe static void DeleteMeObject(Talretec.Memory.me.mg* self)
+	internal unsafe static void DeleteMeObject(Talretec.Memory.me.Holder* self)
 	{
 		delete((void*)(*(int*)self));
 	}
@@ -146,7 +146,7 @@ internal partial class Module1
 		return *(int*)((nint)self + 4) < *(int*)((nint)other + 4);
 	}
 
-	// A bag's items (lv, 12 bytes each, in increasing id) and their count: its holder points at the impl, which
+	// A bag's items (12 bytes each, in increasing id) and their count: its holder points at the impl, which
 	// holds the array at 0 and the count at 4. A bag without a holder is empty.
 	internal unsafe static int BagItems(Talretec.Property.PropertyBag* bag, out int count)
 	{
@@ -165,7 +165,7 @@ internal partial class Module1
 		}
 		for (int i = 0; i < count; i++)
 		{
-			if (!PropertyEquals((Talretec.Property.lv*)(items + i * 12), (Talretec.Property.Property*)(others + i * 12)))
+			if (!PropertyEquals((Talretec.Property.PropertyItem*)(items + i * 12), (Talretec.Property.Property*)(others + i * 12)))
 			{
 				return false;
 			}
@@ -180,11 +180,11 @@ internal partial class Module1
 		int others = BagItems(right, out int otherCount);
 		for (int i = 0; i < count && i < otherCount; i++)
 		{
-			if (PropertyLess((Talretec.Property.lv*)(items + i * 12), (Talretec.Property.Property*)(others + i * 12)))
+			if (PropertyLess((Talretec.Property.PropertyItem*)(items + i * 12), (Talretec.Property.Property*)(others + i * 12)))
 			{
 				return true;
 			}
-			if (PropertyLess((Talretec.Property.lv*)(others + i * 12), (Talretec.Property.Property*)(items + i * 12)))
+			if (PropertyLess((Talretec.Property.PropertyItem*)(others + i * 12), (Talretec.Property.Property*)(items + i * 12)))
 			{
 				return false;
 			}
@@ -192,7 +192,7 @@ internal partial class Module1
 		return count < otherCount;
 	}
 
-	internal unsafe static void MergePropertyItem(Talretec.Property.lv* self, Talretec.Property.lv* other, bool forcedDefault)
+	internal unsafe static void MergePropertyItem(Talretec.Property.PropertyItem* self, Talretec.Property.PropertyItem* other, bool forcedDefault)
 	{
 		if (forcedDefault)
 		{
@@ -227,7 +227,7 @@ internal partial class Module1
 			}
 			if (i < count && PropertyIdEquals((Talretec.Property.Property*)(items + i * 12), item))
 			{
-				MergeProperty((Talretec.Property.lv*)(items + i * 12), item, forcedDefault);
+				MergeProperty((Talretec.Property.PropertyItem*)(items + i * 12), item, forcedDefault);
 				continue;
 			}
 			// An item that self lacks goes in at its place and shares its bag.

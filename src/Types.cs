@@ -20,7 +20,7 @@ namespace Talretec.Util
 namespace Talretec.Property
 {
 	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct Property { }
-	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct lv { }
+	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct PropertyItem { }
 	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct PropertyBag
 	{
 		[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct PropertyBagImpl { }
@@ -39,23 +39,23 @@ namespace Talretec.Shape
 
 namespace Talretec.Memory
 {
-	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct sk { }
+	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct OwnedString { }
 	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct lw { }
 	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct mj { }
 	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ux { }
-	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct sl
+	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct PropertyBagHandle
 	{
-		[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct sm { }
+		[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct Holder { }
 	}
 	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct me
 	{
-		[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct mg { }
-		[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct mf { }
+		[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct Holder { }
+		[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct List { }
 	}
-	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct sw
+	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct PenHandle
 	{
-		[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct sy { }
-		[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct sx { }
+		[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct Holder { }
+		[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct List { }
 	}
 }
 

@@ -30,7 +30,7 @@ internal partial class Module1
 		return 16u / charSize <= *(uint*)((nint)self + 20) ? (void*)(*(int*)self) : self;
 	}
 
-	internal unsafe static void TidyAnsiString(std.ce* self, bool built, uint newsize)
+	internal unsafe static void TidyAnsiString(std.ansi_string* self, bool built, uint newsize)
 	{
 		if (built && 16u <= *(uint*)((nint)self + 20))
 		{
@@ -43,7 +43,7 @@ internal partial class Module1
 		*(sbyte*)((nint)self + newsize) = 0;
 	}
 
-	internal unsafe static std.ce* AssignAnsiString(std.ce* self, std.ce* right, uint pos, uint count)
+	internal unsafe static std.ansi_string* AssignAnsiString(std.ansi_string* self, std.ansi_string* right, uint pos, uint count)
 	{
 		uint size = AnsiStringSize(right);
 		if (size < pos)
@@ -53,7 +53,7 @@ internal partial class Module1
 		return AssignAnsiText(self, (sbyte*)StringText(right, 1u) + pos, Math.Min(count, size - pos));
 	}
 
-	internal unsafe static std.ce* AssignAnsiString(std.ce* self, sbyte* ptr, uint count)
+	internal unsafe static std.ansi_string* AssignAnsiString(std.ansi_string* self, sbyte* ptr, uint count)
 	{
 		// Text from self's own buffer is assigned as a part of self.
 		if (AnsiStringInside(self, ptr))
@@ -63,7 +63,7 @@ internal partial class Module1
 		return AssignAnsiText(self, ptr, count);
 	}
 
-	private unsafe static std.ce* AssignAnsiText(std.ce* self, sbyte* ptr, uint count)
+	private unsafe static std.ansi_string* AssignAnsiText(std.ansi_string* self, sbyte* ptr, uint count)
 	{
 		// A longer text moves to a heap buffer; the capacity never shrinks.
 		if (*(uint*)((nint)self + 20) < count)
@@ -80,7 +80,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static void TidyWideString(std.cf* self, bool built, uint newsize)
+	internal unsafe static void TidyWideString(std.wide_string* self, bool built, uint newsize)
 	{
 		if (built && 8u <= *(uint*)((nint)self + 20))
 		{
@@ -92,7 +92,7 @@ internal partial class Module1
 		SetWideStringSize(self, newsize);
 	}
 
-	internal unsafe static std.cf* AssignWideString(std.cf* self, std.cf* right, uint pos, uint count)
+	internal unsafe static std.wide_string* AssignWideString(std.wide_string* self, std.wide_string* right, uint pos, uint count)
 	{
 		uint size = WideStringSize(right);
 		if (size < pos)
@@ -112,10 +112,10 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static void CopyEdgeVector(std.sq* self, std.sq* right)
+	internal unsafe static void CopyEdgeVector(std.edge_vector* self, std.edge_vector* right)
 	{
 		// A vector of 4-byte edge pointers: first at 0, last at 4, end at 8.
-		InitEdgeVectorValue((std.tq*)self, null);
+		InitEdgeVectorValue((std.edge_vector_value*)self, null);
 		uint count = EdgeVectorSize(right);
 		if (count != 0)
 		{

@@ -15,7 +15,7 @@ namespace ATL
 	[StructLayout(LayoutKind.Sequential, Size = 44)] internal struct _ATL_WIN_MODULE70 { }
 	[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct CComCriticalSection { }
 	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CFileTimeSpan { }
-	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct mv { }
+	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct WideArray { }
 	internal struct CComTypeInfoHolder
 	{
 		[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct stringdispid { }
@@ -61,33 +61,33 @@ namespace std
 	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct error_category { }
 	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct error_code { }
 	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct error_condition { }
-	[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ce { }
-	[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct cf { }
-	[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct gm { }
-	[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct gl { }
-	[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct fy { }
-	[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct fx { }
-	internal struct gg { }
-	internal struct gi { }
-	internal struct fz { }
-	internal struct gc { }
-	internal struct tp { }
-	internal struct tr { }
-	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct sq { }
-	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct tq { }
+	[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ansi_string { }
+	[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct wide_string { }
+	[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ansi_string_value { }
+	[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ansi_string_value_base { }
+	[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct wide_string_value { }
+	[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct wide_string_value_base { }
+	internal struct ansi_allocator { }
+	internal struct wrapped_ansi_allocator { }
+	internal struct wide_allocator { }
+	internal struct wrapped_wide_allocator { }
+	internal struct edge_allocator { }
+	internal struct wrapped_edge_allocator { }
+	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct edge_vector { }
+	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct edge_vector_value { }
 	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct ur { }
-	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct au { }
+	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct edge_iterator { }
 	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct bh { }
 	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct az { }
 	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ba { }
 	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct wf { }
 	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct wg { }
 	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct wh { }
-	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ly { }
-	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct md { }
-	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct mm { }
-	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ta { }
-	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct to { }
+	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct item_type_ptr { }
+	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct color_effect_ptr { }
+	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ml_ptr { }
+	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct pen_ptr { }
+	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct string_ptr { }
 	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct uk { }
 	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct vt { }
 	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct wq { }

@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using Xunit;
-using Lv = Talretec.Property.lv;
+using Lv = Talretec.Property.PropertyItem;
 using Property = Talretec.Property.Property;
 
 public unsafe class PropertyTests
@@ -82,9 +82,9 @@ public unsafe class PropertyTests
 		Module1.MergeProperty(bare, (Property*)other, false);
 		Assert.Equal(new[] { 2, 4, 7 }, Items(bare, 0));
 		Assert.Equal(3, *(int*)(shared + 4));
-		Module1.DestroySl((Talretec.Memory.sl*)Module1.PropertyBagOf(self));
-		Module1.DestroySl((Talretec.Memory.sl*)Module1.PropertyBagOf(bare));
-		Module1.DestroySl((Talretec.Memory.sl*)Module1.PropertyBagOf(other));
+		Module1.DestroyPropertyBagHandle((Talretec.Memory.PropertyBagHandle*)Module1.PropertyBagOf(self));
+		Module1.DestroyPropertyBagHandle((Talretec.Memory.PropertyBagHandle*)Module1.PropertyBagOf(bare));
+		Module1.DestroyPropertyBagHandle((Talretec.Memory.PropertyBagHandle*)Module1.PropertyBagOf(other));
 		Native.AssertFreed((void*)shared);
 	}
 }

@@ -8,7 +8,7 @@ public unsafe class StdLibTests
 	[Fact]
 	public void AnsiStringAssignsShortLongAndItsOwnText()
 	{
-		std.ce* shortText = New<std.ce>(), longText = New<std.ce>(), copy = New<std.ce>();
+		std.ansi_string* shortText = New<std.ansi_string>(), longText = New<std.ansi_string>(), copy = New<std.ansi_string>();
 		Module1.ConstructAnsiString(shortText, Ansi("short"));
 		Assert.True(Module1.StringText(shortText, 1) == shortText);
 		Assert.Equal("short", new string((sbyte*)shortText));
@@ -32,10 +32,10 @@ public unsafe class StdLibTests
 	[Fact]
 	public void WideStringCopiesShortAndLongText()
 	{
-		std.cf* source = New<std.cf>();
+		std.wide_string* source = New<std.wide_string>();
 		foreach (string text in new[] { "short", "a longer wide text" })
 		{
-			std.cf* copy = New<std.cf>();
+			std.wide_string* copy = New<std.wide_string>();
 			*(int*)source = (int)Wide(text);
 			*(int*)((nint)source + 16) = text.Length;
 			*(int*)((nint)source + 20) = 64;
@@ -59,7 +59,7 @@ public unsafe class StdLibTests
 	public void PointCopyGetsItsOwnEdgeList()
 	{
 		p2t.Point* point = New<p2t.Point>(), copy = New<p2t.Point>();
-		std.sq* edges = (std.sq*)((nint)point + 16), copied = (std.sq*)((nint)copy + 16);
+		std.edge_vector* edges = (std.edge_vector*)((nint)point + 16), copied = (std.edge_vector*)((nint)copy + 16);
 		*(double*)point = 1.5;
 		*(double*)((nint)point + 8) = -2;
 		int* list = (int*)Module1.@new(8);
@@ -70,8 +70,8 @@ public unsafe class StdLibTests
 		Assert.Equal(Ints(point, 4), Ints(copy, 4));
 		Assert.Equal(2u, Module1.EdgeVectorSize(copied));
 		int* first = New<int>(), last = New<int>();
-		Module1.EdgeVectorBegin(copied, (std.au*)first);
-		Module1.EdgeVectorEnd(copied, (std.au*)last);
+		Module1.EdgeVectorBegin(copied, (std.edge_iterator*)first);
+		Module1.EdgeVectorEnd(copied, (std.edge_iterator*)last);
 		Assert.NotEqual((int)list, *first);
 		Assert.Equal(new[] { 100, 200 }, Ints((void*)*first, 2));
 		Assert.Equal(*first + 8, *last);
@@ -88,10 +88,10 @@ public unsafe class StdLibTests
 	public void TreesIterateInOrder()
 	{
 		std.uk* list = New<std.uk>();
-		Talretec.Memory.me.mf* emptyList = New<Talretec.Memory.me.mf>();
+		Talretec.Memory.me.List* emptyList = New<Talretec.Memory.me.List>();
 		int* iterator = New<int>(), end = New<int>();
-		Module1.InitMfList(emptyList);
-		Module1.MfBegin(emptyList, (std.az*)iterator);
+		Module1.InitMeList(emptyList);
+		Module1.MeListBegin(emptyList, (std.az*)iterator);
 		*end = *(int*)emptyList;
 		Assert.False(Module1.AzNotEquals((std.az*)iterator, (std.az*)end));
 		Module1.InitUkList(list);
@@ -107,11 +107,11 @@ public unsafe class StdLibTests
 		{
 			bh.Add(*(int*)Module1.BhValue((std.bh*)iterator));
 		}
-		for (Module1.MfBegin((Talretec.Memory.me.mf*)list, (std.az*)iterator); Module1.AzNotEquals((std.az*)iterator, (std.az*)end); Module1.AzNext((std.az*)iterator))
+		for (Module1.MeListBegin((Talretec.Memory.me.List*)list, (std.az*)iterator); Module1.AzNotEquals((std.az*)iterator, (std.az*)end); Module1.AzNext((std.az*)iterator))
 		{
 			az.Add(*(int*)Module1.AzValue((std.az*)iterator));
 		}
-		for (Module1.SxBegin((Talretec.Memory.sw.sx*)list, (std.ba*)iterator); *iterator != head; Module1.BaNext((std.ba*)iterator))
+		for (Module1.PenListBegin((Talretec.Memory.PenHandle.List*)list, (std.ba*)iterator); *iterator != head; Module1.BaNext((std.ba*)iterator))
 		{
 			ba.Add(*(int*)Module1.BaValue((std.ba*)iterator));
 		}

@@ -23,7 +23,7 @@ public unsafe class TalretecTests
 			Assert.NotEqual(texts[i], infoCopy[i]);
 			Assert.Equal(new string((char*)texts[i]), new string((char*)infoCopy[i]));
 		}
-		std.to* owner = New<std.to>();
+		std.string_ptr* owner = New<std.string_ptr>();
 		Module1.AttachStringPtr(owner, copy);
 		Assert.True(Module1.ReleaseStringPtr(owner) == copy);
 		Assert.Equal(0, *(int*)owner);
@@ -32,7 +32,7 @@ public unsafe class TalretecTests
 		Module1.DeleteOwnedStringPtr(owner);
 		AssertFreed(copy);
 		AssertFreed((void*)text);
-		Talretec.Memory.sk* owned = New<Talretec.Memory.sk>();
+		Talretec.Memory.OwnedString* owned = New<Talretec.Memory.OwnedString>();
 		*(int*)owned = (int)source;
 		Assert.True(Module1.OwnedStringPtr(owned) == source);
 		text = *(int*)source;
@@ -44,7 +44,7 @@ public unsafe class TalretecTests
 	[Fact]
 	public void PensFreeTheirColourEffect()
 	{
-		std.ta* owner = New<std.ta>();
+		std.pen_ptr* owner = New<std.pen_ptr>();
 		Talretec.Shape.Pen* pen = New<Talretec.Shape.Pen>();
 		Talretec.Shape.ColorEffect* effect = New<Talretec.Shape.ColorEffect>();
 		*(int*)pen = (int)effect;
@@ -52,7 +52,7 @@ public unsafe class TalretecTests
 		Module1.DeletePen(owner);
 		AssertFreed(pen);
 		AssertFreed(effect);
-		Module1.DeleteColorEffect(New<std.md>());
+		Module1.DeleteColorEffect(New<std.color_effect_ptr>());
 		pen = New<Talretec.Shape.Pen>();
 		Assert.True(Module1.DestroyPen(pen, 0) == pen);
 		Assert.True(Module1.DestroyPen(pen, 1) == pen);
@@ -61,7 +61,7 @@ public unsafe class TalretecTests
 		Assert.True(Module1.DestroyColorEffect(effect, 0) == effect);
 		Assert.True(Module1.DestroyColorEffect(effect, 1) == effect);
 		AssertFreed(effect);
-		std.md* effectOwner = New<std.md>(), effectCopy = New<std.md>();
+		std.color_effect_ptr* effectOwner = New<std.color_effect_ptr>(), effectCopy = New<std.color_effect_ptr>();
 		*(int*)effectOwner = 5;
 		Module1.MoveColorEffectPtr(effectCopy, effectOwner);
 		Module1.MoveColorEffectPtr(effectCopy, effectCopy);
@@ -76,8 +76,8 @@ public unsafe class TalretecTests
 		// Each object points at a block: a bag's item array, a pen's colour effect, or nothing that it owns.
 		(Action<nint> destroy, bool freesWhatItPointsAt)[] handles =
 		{
-			(h => Module1.DestroySl((Talretec.Memory.sl*)h), true), (h => Module1.DestroyMe((Talretec.Memory.me*)h), false),
-			(h => Module1.DestroySw((Talretec.Memory.sw*)h), true), (h => Module1.DestroyLw((Talretec.Memory.lw*)h), false),
+			(h => Module1.DestroyPropertyBagHandle((Talretec.Memory.PropertyBagHandle*)h), true), (h => Module1.DestroyMe((Talretec.Memory.me*)h), false),
+			(h => Module1.DestroyPenHandle((Talretec.Memory.PenHandle*)h), true), (h => Module1.DestroyLw((Talretec.Memory.lw*)h), false),
 			(h => Module1.DestroyMj((Talretec.Memory.mj*)h), false), (h => Module1.DestroyUx((Talretec.Memory.ux*)h), false),
 		};
 		foreach ((Action<nint> destroy, bool freesWhatItPointsAt) in handles)
@@ -102,7 +102,7 @@ public unsafe class TalretecTests
 			*handle = 0;
 			destroy((nint)handle);
 		}
-		Talretec.Memory.sw.sy* penHolder = New<Talretec.Memory.sw.sy>();
+		Talretec.Memory.PenHandle.Holder* penHolder = New<Talretec.Memory.PenHandle.Holder>();
 		Talretec.Shape.Pen* pen = New<Talretec.Shape.Pen>();
 		*(int*)penHolder = (int)pen;
 		Module1.DeleteOwnedPen(penHolder);

@@ -146,14 +146,14 @@ public unsafe class ValueTests
 	[Fact]
 	public void OwningPointersMove()
 	{
-		std.ly* item = New<std.ly>(), itemCopy = New<std.ly>();
+		std.item_type_ptr* item = New<std.item_type_ptr>(), itemCopy = New<std.item_type_ptr>();
 		*(int*)item = 21;
 		Module1.MoveItemTypePtr(itemCopy, item);
 		Module1.MoveItemTypePtr(itemCopy, itemCopy);
 		Assert.Equal(0, *(int*)item);
 		Assert.Equal(21, (int)Module1.ReleaseItemTypePtr(itemCopy));
 		Assert.Equal(0, *(int*)itemCopy);
-		std.mm* ml = New<std.mm>(), mlCopy = New<std.mm>();
+		std.ml_ptr* ml = New<std.ml_ptr>(), mlCopy = New<std.ml_ptr>();
 		*(int*)ml = 22;
 		Module1.MoveMlPtr(mlCopy, ml);
 		Module1.MoveMlPtr(mlCopy, mlCopy);

@@ -131,7 +131,7 @@ public unsafe class WindowsTests
 	[Fact]
 	public void WideArrayChecksItsIndex()
 	{
-		ATL.mv* array = New<ATL.mv>();
+		ATL.WideArray* array = New<ATL.WideArray>();
 		*(int*)array = 99;
 		Module1.InitWideArray(array);
 		Assert.Equal(new[] { 0, 0, 0 }, Ints(array, 3));
