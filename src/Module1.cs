@@ -10,12 +10,12 @@ internal partial class Module1
 		*(short*)self = 0;
 		// The destination's type field is set to 0 first, so VariantCopy finds an empty variant
 		// and does not try to release whatever bytes self held before.
-		int num = VariantCopy((tagVARIANT*)self, (tagVARIANT*)varSrc);
-		if (num < 0)
+		int hr = VariantCopy((tagVARIANT*)self, (tagVARIANT*)varSrc);
+		if (hr < 0)
 		{
 			*(short*)self = 10;
-			*(int*)((nint)self + 8) = num;
-			AtlThrow(num);
+			*(int*)((nint)self + 8) = hr;
+			AtlThrow(hr);
 		}
 		return self;
 	}
@@ -31,14 +31,14 @@ internal partial class Module1
 
 	internal unsafe static void InternalCopyVariantChecked(ATL.CComVariant* self, tagVARIANT* pSrc)
 	{
-		int num = VariantCopy((tagVARIANT*)self, pSrc);
+		int hr = VariantCopy((tagVARIANT*)self, pSrc);
 		// Failure leaves self as type 10 carrying the HRESULT at offset 8, the same as in
 		// CopyVariant.
-		if (num < 0)
+		if (hr < 0)
 		{
 			*(short*)self = 10;
-			*(int*)((nint)self + 8) = num;
-			AtlThrow(num);
+			*(int*)((nint)self + 8) = hr;
+			AtlThrow(hr);
 		}
 	}
 
@@ -76,7 +76,7 @@ internal partial class Module1
 
 	internal unsafe static void RegisterModuleExit()
 	{
-		_atexit_m((delegate*<void>)(&DestroyReleaseFactories));
+		_atexit_m(&DestroyReleaseFactories);
 	}
 
 	[SpecialName]
@@ -85,14 +85,14 @@ internal partial class Module1
 		// All three fields are read before the source is zeroed, so a move onto itself loses
 		// nothing. Offset 0 holds the key, offset 4 a flag word and offset 8 the transaction
 		// manager.
-		uint value = (uint)(*(int*)((nint)key + 4));
+		int flags = *(int*)((nint)key + 4);
 		ATL.CAtlTransactionManager* tm = (ATL.CAtlTransactionManager*)(*(int*)((nint)key + 8));
-		HKEY__* value2 = (HKEY__*)(*(int*)key);
+		HKEY__* hKey = (HKEY__*)(*(int*)key);
 		*(int*)key = 0;
 		*(int*)((nint)key + 4) = 0;
 		*(int*)((nint)key + 8) = 0;
-		*(int*)self = (int)value2;
-		*(int*)((nint)self + 4) = (int)value;
+		*(int*)self = (int)hKey;
+		*(int*)((nint)self + 4) = flags;
 		*(int*)((nint)self + 8) = (int)tm;
 		return self;
 	}
@@ -154,15 +154,13 @@ internal partial class Module1
 
 	internal static double hypot(double _X, double _Y)
 	{
-		double num = _X;
-		double num2 = _Y;
-		return _hypot(num, num2);
+		return _hypot(_X, _Y);
 	}
 
 	[SpecialName]
 	internal unsafe static std.exception_ptr* CopyExceptionPtr(std.exception_ptr* self, std.exception_ptr* _Rhs)
 	{
-		__ExceptionPtrCopy((void*)self, (void*)_Rhs);
+		__ExceptionPtrCopy(self, _Rhs);
 		return self;
 	}
 
@@ -178,7 +176,7 @@ internal partial class Module1
 		{
 			// The count is in characters and memmove takes bytes, e.g. 5 chars give 10 bytes.
 			// memmove allows the ranges to overlap.
-			result = (ushort*)memmove((void*)_First1, (void*)_First2, _Count << 1);
+			result = (ushort*)memmove(_First1, _First2, _Count << 1);
 		}
 		return result;
 	}
@@ -195,7 +193,7 @@ internal partial class Module1
 	internal unsafe static uint AnsiLength(sbyte* _First)
 	{
 		uint result;
-		if (*(byte*)(_First + 0) == 0)
+		if (*_First == 0)
 		{
 			result = 0u;
 		}
@@ -206,8 +204,8 @@ internal partial class Module1
 			{
 				ptr++;
 			}
-			while (*(byte*)(ptr + 0) != 0);
-			result = (uint)(int)(ptr - _First);
+			while (*ptr != 0);
+			result = (uint)(ptr - _First);
 		}
 		return result;
 	}
@@ -222,7 +220,7 @@ internal partial class Module1
 		else
 		{
 			// The count is in bytes, and overlapping ranges are allowed.
-			result = (sbyte*)memmove((void*)_First1, (void*)_First2, _Count);
+			result = (sbyte*)memmove(_First1, _First2, _Count);
 		}
 		return result;
 	}
@@ -266,7 +264,7 @@ internal partial class Module1
 	internal unsafe static bool CategoryEquals(std.error_category* self, std.error_category* _Right)
 	{
 		// Categories are equal only when they are the same object, by address.
-		return (byte)((self == _Right) ? 1 : 0) != 0;
+		return self == _Right;
 	}
 
 	internal unsafe static int ErrorCodeValue(std.error_code* self)
@@ -301,17 +299,8 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool ErrorConditionEquals(std.error_condition* self, std.error_condition* _Right)
 	{
-		int num;
 		// Both the category address and the value must match.
-		if ((byte)((*(int*)((nint)self + 4) == *(int*)((nint)_Right + 4)) ? 1 : 0) != 0 && *(int*)self == *(int*)_Right)
-		{
-			num = 1;
-		}
-		else
-		{
-			num = 0;
-		}
-		return (byte)num != 0;
+		return *(int*)((nint)self + 4) == *(int*)((nint)_Right + 4) && *(int*)self == *(int*)_Right;
 	}
 
 	internal unsafe static std.error_condition* DefaultErrorCondition(std.error_category* self, std.error_condition* result, int _Errval)
@@ -324,17 +313,8 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool CategoryEquivalent(std.error_category* self, std.error_code* _Code, int _Errval)
 	{
-		int num;
 		// True only if the code's category is this same object and its value equals _Errval.
-		if ((byte)(((nint)self == *(int*)((nint)_Code + 4)) ? 1 : 0) != 0 && *(int*)_Code == _Errval)
-		{
-			num = 1;
-		}
-		else
-		{
-			num = 0;
-		}
-		return (byte)num != 0;
+		return (nint)self == *(int*)((nint)_Code + 4) && *(int*)_Code == _Errval;
 	}
 
 	internal unsafe static void DestroySystemErrorBase(std._System_error* self)
@@ -452,14 +432,14 @@ internal partial class Module1
 	{
 		Gdiplus.Status result;
 		// Only a non-zero status is recorded, so a later Ok (0) never overwrites an earlier error.
-		if (status != 0)
+		if (status != Gdiplus.Status.Ok)
 		{
 			*(int*)((nint)self + 4) = (int)status;
 			result = status;
 		}
 		else
 		{
-			result = (Gdiplus.Status)0;
+			result = Gdiplus.Status.Ok;
 		}
 		return result;
 	}
@@ -503,12 +483,12 @@ internal partial class Module1
 
 	internal unsafe static void ClearWideArray(ATL.WideArray* self)
 	{
-		uint num = (uint)(*(int*)self);
+		uint buffer = *(uint*)self;
 		// The buffer is freed only when it is non-null. The count and the third field are reset
 		// either way, so calling this twice is harmless.
-		if (num != 0)
+		if (buffer != 0)
 		{
-			free(num);
+			free(buffer);
 			*(int*)self = 0;
 		}
 		*(int*)((nint)self + 4) = 0;
@@ -549,7 +529,7 @@ internal partial class Module1
 		sbyte* ptr;
 		uint count;
 		// Same length scan as AnsiLength, e.g. "hi" gives count 2. An empty string passes 0.
-		if (*(byte*)(_Ptr + 0) == 0)
+		if (*_Ptr == 0)
 		{
 			count = 0u;
 		}
@@ -560,8 +540,8 @@ internal partial class Module1
 			{
 				ptr++;
 			}
-			while (*(byte*)(ptr + 0) != 0);
-			count = (uint)(int)(ptr - _Ptr);
+			while (*ptr != 0);
+			count = (uint)(ptr - _Ptr);
 		}
 		AssignAnsiString(self, _Ptr, count);
 		return self;
@@ -576,7 +556,7 @@ internal partial class Module1
 	{
 		sbyte* ptr;
 		uint count;
-		if (*(byte*)(_Ptr + 0) == 0)
+		if (*_Ptr == 0)
 		{
 			count = 0u;
 		}
@@ -587,8 +567,8 @@ internal partial class Module1
 			{
 				ptr++;
 			}
-			while (*(byte*)(ptr + 0) != 0);
-			count = (uint)(int)(ptr - _Ptr);
+			while (*ptr != 0);
+			count = (uint)(ptr - _Ptr);
 		}
 		// Returns AssignAnsiString's result unchanged.
 		return AssignAnsiString(self, _Ptr, count);
@@ -615,7 +595,7 @@ internal partial class Module1
 		if (ptr != null)
 		{
 			DestroyString(ptr);
-			delete((void*)ptr);
+			delete(ptr);
 		}
 	}
 
@@ -633,16 +613,7 @@ internal partial class Module1
 		{
 			return false;
 		}
-		byte num;
-		if (!PropertyValueEquals((Talretec.Property.Property*)self, other))
-		{
-			num = 0;
-		}
-		else
-		{
-			num = (byte)(PropertyBagItemsEqual((Talretec.Property.PropertyBag*)((nint)self + 8), (Talretec.Property.PropertyBag*)((nint)other + 8)) ? 1 : 0);
-		}
-		return num != 0;
+		return PropertyValueEquals((Talretec.Property.Property*)self, other) && PropertyBagItemsEqual((Talretec.Property.PropertyBag*)((nint)self + 8), (Talretec.Property.PropertyBag*)((nint)other + 8));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -650,12 +621,12 @@ internal partial class Module1
 	{
 		// ComparePropertyIds settles the order when it returns 1 or -1. Any other result falls through to
 		// comparing the values.
-		int num = ComparePropertyIds((Talretec.Property.Property*)self, other);
-		if (num == 1)
+		int order = ComparePropertyIds((Talretec.Property.Property*)self, other);
+		if (order == 1)
 		{
 			return true;
 		}
-		if (num == -1)
+		if (order == -1)
 		{
 			return false;
 		}
@@ -712,7 +683,7 @@ internal partial class Module1
 		if (ptr != null)
 		{
 			DestructColorEffect(ptr);
-			delete((void*)ptr);
+			delete(ptr);
 		}
 	}
 
@@ -732,7 +703,7 @@ internal partial class Module1
 		if (ptr != null)
 		{
 			DestructPen(ptr);
-			delete((void*)ptr);
+			delete(ptr);
 		}
 	}
 
@@ -757,9 +728,9 @@ internal partial class Module1
 		// DestructColorEffect runs. The pointer is returned either way.
 		if ((flags & 1) != 0)
 		{
-			delete((void*)self);
+			delete(self);
 		}
-		return (void*)self;
+		return self;
 	}
 
 	internal unsafe static void* DestroyPen(Talretec.Shape.Pen* self, uint flags)
@@ -767,9 +738,9 @@ internal partial class Module1
 		DestructPen(self);
 		if ((flags & 1) != 0)
 		{
-			delete((void*)self);
+			delete(self);
 		}
-		return (void*)self;
+		return self;
 	}
 
 	internal unsafe static uint AnsiStringSize(std.ansi_string* self)
@@ -835,39 +806,32 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool ValueLess(Talretec.Property.PropertyItem* self, Talretec.Property.PropertyItem* other)
 	{
-		int num;
-		int num2;
-		int num3;
+		int order;
 		// True when PropertyValueLess(self, other) holds. When PropertyValueLess holds in neither direction,
 		// the result is true only if PropertyBagLess(self bag, other bag) holds.
 		if (PropertyValueLess((Talretec.Property.Property*)self, (Talretec.Property.Property*)other))
 		{
-			num2 = 1;
-			num3 = num2;
+			order = 1;
 		}
 		else if (PropertyValueLess((Talretec.Property.Property*)other, (Talretec.Property.Property*)self))
 		{
-			num = -1;
-			num3 = num;
+			order = -1;
 		}
 		else
 		{
-			Talretec.Property.PropertyItem* other2;
-			Talretec.Property.PropertyItem* left = (Talretec.Property.PropertyItem*)((nint)other + 8);
-			other2 = (Talretec.Property.PropertyItem*)((nint)self + 8);
-			if (PropertyBagLess((Talretec.Property.PropertyBag*)other2, (Talretec.Property.PropertyBag*)left))
+			Talretec.Property.PropertyBag* otherBag = (Talretec.Property.PropertyBag*)((nint)other + 8);
+			Talretec.Property.PropertyBag* bag = (Talretec.Property.PropertyBag*)((nint)self + 8);
+			if (PropertyBagLess(bag, otherBag))
 			{
-				num = 1;
-				num3 = num;
+				order = 1;
 			}
 			else
 			{
-				PropertyBagLess((Talretec.Property.PropertyBag*)left, (Talretec.Property.PropertyBag*)other2);
-				num2 = -1;
-				num3 = num2;
+				PropertyBagLess(otherBag, bag);
+				order = -1;
 			}
 		}
-		return num3 > 0;
+		return order > 0;
 	}
 
 	internal unsafe static Talretec.Property.PropertyBagRestorer.ItemTypeImpl* ReleaseItemTypePtr(std.item_type_ptr* self)
@@ -952,7 +916,7 @@ internal partial class Module1
 		if (ptr != null)
 		{
 			DestroyString(ptr);
-			delete((void*)ptr);
+			delete(ptr);
 		}
 	}
 
@@ -968,9 +932,9 @@ internal partial class Module1
 		DeletePropertyBagImpl(self);
 		if ((flags & 1) != 0)
 		{
-			delete((void*)self);
+			delete(self);
 		}
-		return (void*)self;
+		return self;
 	}
 
 	internal unsafe static void* DestroyMeHolder(Talretec.Memory.me.Holder* self, uint flags)
@@ -978,9 +942,9 @@ internal partial class Module1
 		DeleteMeObject(self);
 		if ((flags & 1) != 0)
 		{
-			delete((void*)self);
+			delete(self);
 		}
-		return (void*)self;
+		return self;
 	}
 
 	internal unsafe static void* DestroyPenHolder(Talretec.Memory.PenHandle.Holder* self, uint flags)
@@ -988,9 +952,9 @@ internal partial class Module1
 		DeleteOwnedPen(self);
 		if ((flags & 1) != 0)
 		{
-			delete((void*)self);
+			delete(self);
 		}
-		return (void*)self;
+		return self;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -1000,10 +964,10 @@ internal partial class Module1
 		{
 			sbyte* ptr;
 			sbyte* ptr2;
-			uint num = (uint)(*(int*)((nint)self + 20));
+			uint capacity = *(uint*)((nint)self + 20);
 			// A capacity of 16 or more means the text lives in a heap buffer pointed to from
 			// offset 0. Below that it sits inside self.
-			if (16u <= num)
+			if (16u <= capacity)
 			{
 				ptr = (sbyte*)(*(int*)self);
 			}
@@ -1013,7 +977,7 @@ internal partial class Module1
 			}
 			if ((nuint)_Ptr >= (nuint)ptr)
 			{
-				if (16u <= num)
+				if (16u <= capacity)
 				{
 					ptr2 = (sbyte*)(*(int*)self);
 				}
@@ -1044,7 +1008,7 @@ internal partial class Module1
 
 	internal unsafe static void DeallocateAnsi(std.wrapped_ansi_allocator* self, sbyte* _Ptr, uint _Count)
 	{
-		delete((void*)_Ptr);
+		delete(_Ptr);
 	}
 
 	internal unsafe static std.ansi_allocator* AssignAnsiAllocator(std.ansi_allocator* self, std.ansi_allocator* _Al)
@@ -1073,7 +1037,7 @@ internal partial class Module1
 		{
 			ptr = (ushort*)self;
 		}
-		*(short*)((int)(_Newsize * 2u) + (nint)ptr) = 0;
+		ptr[_Newsize] = 0;
 	}
 
 	internal unsafe static std.wrapped_wide_allocator* ConstructWideAllocator(std.wrapped_wide_allocator* self)
@@ -1088,7 +1052,7 @@ internal partial class Module1
 
 	internal unsafe static void DeallocateWide(std.wrapped_wide_allocator* self, ushort* _Ptr, uint _Count)
 	{
-		delete((void*)_Ptr);
+		delete(_Ptr);
 	}
 
 	internal unsafe static std.wide_allocator* AssignWideAllocator(std.wide_allocator* self, std.wide_allocator* _Al)
@@ -1153,7 +1117,7 @@ internal partial class Module1
 
 	internal unsafe static void DeallocateEdges(std.wrapped_edge_allocator* self, p2t.Edge** _Ptr, uint _Count)
 	{
-		delete((void*)_Ptr);
+		delete(_Ptr);
 	}
 
 	internal unsafe static std.edge_allocator* AssignEdgeAllocator(std.edge_allocator* self, std.edge_allocator* _Al)
@@ -1215,7 +1179,7 @@ internal partial class Module1
 		if (ptr != null)
 		{
 			DestroyPropertyBagImpl(ptr);
-			delete((void*)ptr);
+			delete(ptr);
 		}
 	}
 
@@ -1247,7 +1211,7 @@ internal partial class Module1
 	internal unsafe static bool BhNotEquals(std.bh* self, std.bh* _Right)
 	{
 		// Iterators differ when they point to different nodes.
-		return (byte)((((*(int*)self == *(int*)_Right) ? 1 : 0) == 0) ? 1 : 0) != 0;
+		return *(int*)self != *(int*)_Right;
 	}
 
 	internal unsafe static void DestroyUx(Talretec.Memory.ux* self)
@@ -1269,7 +1233,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool AzNotEquals(std.az* self, std.az* _Right)
 	{
-		return (byte)((((*(int*)self == *(int*)_Right) ? 1 : 0) == 0) ? 1 : 0) != 0;
+		return *(int*)self != *(int*)_Right;
 	}
 
 	internal unsafe static Talretec.Memory.me.List* UlList(ul* self)
@@ -1287,7 +1251,7 @@ internal partial class Module1
 			if (ptr != null)
 			{
 				DestructPen(ptr);
-				delete((void*)ptr);
+				delete(ptr);
 			}
 		}
 	}
