@@ -1,4 +1,4 @@
-// Objects for the tests from the module's heap, texts, and the check that a job freed a block.
+// Objects for the tests from the module's heap, texts, and the check that a function freed a block.
 using System;
 using System.Text;
 using Xunit;
@@ -29,7 +29,7 @@ internal static unsafe class Native
 		return new Span<int>(ptr, count).ToArray();
 	}
 
-	// The heap stand-in throws on a block that is not live, so a block a job freed cannot be freed again.
+	// The heap stand-in throws on a block that is not live, so a block a function freed cannot be freed again.
 	internal static void AssertFreed(void* block)
 	{
 		Assert.Throws<InvalidOperationException>(() => Module1.delete(block));
